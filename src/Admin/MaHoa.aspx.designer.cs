@@ -1,0 +1,7 @@
+namespace NhaHang.Admin
+{
+    public partial class MaHoa
+    {
+        protected global::DevExpress.Web.ASPxLabel lbMaSo;
+    }
+}

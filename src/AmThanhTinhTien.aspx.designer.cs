@@ -1,0 +1,7 @@
+namespace NhaHang
+{
+    public partial class AmThanhTinhTien
+    {
+        protected System.Web.UI.ScriptManager ScriptManager1;
+    }
+}

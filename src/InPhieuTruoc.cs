@@ -1,0 +1,230 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Configuration;
+using System.Data;
+
+namespace NhaHang
+{
+    public static class InPhieuTruoc
+    {
+        /// <summary>
+        /// Capacity comes from the MaxUsers app setting; a missing or non-numeric value makes the
+        /// type initializer throw, so every member of this class fails.
+        /// </summary>
+        private static Dictionary<string, DataTable> ThucUong = new Dictionary<string, DataTable>(int.Parse(ConfigurationManager.AppSettings["MaxUsers"]));
+        private static Dictionary<string,DataTable> DiemTam = new Dictionary<string,DataTable>(int.Parse(ConfigurationManager.AppSettings["MaxUsers"]));
+        private static Dictionary<string, DataTable> Cafe = new Dictionary<string, DataTable>(int.Parse(ConfigurationManager.AppSettings["MaxUsers"]));
+        /// <summary>
+        /// list cac khu in phieu
+        /// </summary>
+        private static List<string> lKhuInPhieu = new List<string>();//khu 1 ,khu 2, khu 3
+        public static void ThemKhuIn(string KhuIn)
+        {
+            lock (lKhuInPhieu)
+            {
+                // Duplicate areas are skipped, so one XoaKhuIn call fully removes an area.
+                if (!TimKhu(KhuIn))//chi them khi chua co
+                {
+                    lKhuInPhieu.Add(KhuIn);
+                }
+            }
+        }
+        public static void XoaKhuIn(string KhuIn)
+        {
+            lock (lKhuInPhieu)
+            {
+                lKhuInPhieu.Remove(KhuIn);
+            }
+        }
+        public static bool TimKhu(string KhuIn)
+        {
+            // Matches by substring, not equality: if "khu 12" is listed, TimKhu("khu 1") returns
+            // true and ThemKhuIn("khu 1") adds nothing.
+            if (lKhuInPhieu.Exists(x => x.Contains(KhuIn)))
+                return true;
+            else return false;
+        }
+        public static void XoaUong(string user)
+        {
+            if (!ThucUong.ContainsKey(user))
+                return;
+            ThucUong.Remove(user);
+        }
+        public static void XoaAn(string user)
+        {
+            if (!DiemTam.ContainsKey(user))
+                return;
+            DiemTam.Remove(user);
+        }
+        public static void XoaCafe(string user)
+        {
+            if (!Cafe.ContainsKey(user))
+                return;
+            Cafe.Remove(user);
+        }
+        public static void ThemUong(string user, DataTable data)
+        {
+            // Each user holds at most one queued drinks table; a second order from the same user
+            // is dropped until the first is taken out or cleared.
+            if (ThucUong.ContainsKey(user))
+                return;
+            DataTable dat = new DataTable();
+            // The queue stores a copy, so later changes to the caller's table do not change what
+            // gets printed.
+            dat = data.Copy();
+            ThucUong.Add(user, dat);
+        }
+        public static void ThemAn(string user, DataTable data)
+        {
+            if (DiemTam.ContainsKey(user))
+                return;
+            DataTable dat = new DataTable();
+            dat = data.Copy();
+            DiemTam.Add(user, dat);
+        }
+        public static void ThemCafe(string user, DataTable data)
+        {
+            if (Cafe.ContainsKey(user))
+                return;
+            DataTable dat = new DataTable();
+            dat = data.Copy();
+            Cafe.Add(user, dat);
+        }
+        //Lấy các món không ghi chú
+        public static void ThemKgGhCh(string user, DataTable data)
+        {
+            // Each station is filled in its own try block, so a failure in one station's query or
+            // add still lets the other stations be queued, and the error is swallowed.
+            try
+            {
+                DataTable dTamThucUongKgGhCh = new DataTable();
+                dTamThucUongKgGhCh = NhaHangSql.DataInBep.getDataThucUongKgGhCh(data);
+                // When ThemKgGhCh and ThemCoGhCh run for the same user, only the first call's
+                // table is kept for each station, because ThemUong ignores an existing key.
+                ThemUong(user, dTamThucUongKgGhCh);
+            }
+            catch { }
+            try
+            {
+                DataTable dTamDiemTamKgGhCh = new DataTable();
+                dTamDiemTamKgGhCh = NhaHangSql.DataInBep.getDataDiemTamKgGhCh(data);
+                ThemAn(user, dTamDiemTamKgGhCh);
+            }
+            catch { }
+            try
+            {
+                DataTable dTamCafeKgGhCh = new DataTable();
+                dTamCafeKgGhCh = NhaHangSql.DataInBep.getDataCafeKgGhCh(data);
+                ThemCafe(user, dTamCafeKgGhCh);
+            }
+            catch { }
+        }
+        //lay mon co ghi chu
+        public static void ThemCoGhCh(string user, DataTable data)
+        {
+            try
+            {
+                DataTable dTamThucUongCoGhCh = new DataTable();
+                dTamThucUongCoGhCh = NhaHangSql.DataInBep.getDataThucUongCoGhCh(data);
+                ThemUong(user, dTamThucUongCoGhCh);
+            }
+            catch { }
+            try
+            {
+                DataTable dTamDiemTamCoGhCh = new DataTable();
+                dTamDiemTamCoGhCh = NhaHangSql.DataInBep.getDataDiemTamCoGhCh(data);
+                ThemAn(user, dTamDiemTamCoGhCh);
+            }
+            catch { }
+            try
+            {
+                DataTable dTamCafeCoGhCh = new DataTable();
+                dTamCafeCoGhCh = NhaHangSql.DataInBep.getDataCafeCoGhCh(data);
+                ThemCafe(user, dTamCafeCoGhCh);
+            }
+            catch { }
+
+        }
+        //Tim user
+        public static bool TimUong(string user)
+        {
+            // Only this lookup and the area list take a lock; the add, remove, count and
+            // take-first methods run without one.
+            lock (ThucUong)
+            {
+                if (ThucUong.ContainsKey(user))
+                    return true;
+            }
+            return false;
+        }
+        public static bool TimAn(string user)
+        {
+            lock (DiemTam)
+            {
+                if (DiemTam.ContainsKey(user))
+                    return true;
+            }
+            return false;
+        }
+        public static bool TimCafe(string user)
+        {
+            lock (Cafe)
+            {
+                if (Cafe.ContainsKey(user))
+                    return true;
+            }
+            return false;
+        }
+        //Tim số lượng
+        public static int SoLuongUong()
+        {
+            return ThucUong.Count;
+        }
+        public static int SoLuongAn()
+        {
+            return DiemTam.Count;
+        }
+        public static int SoLuongCafe()
+        {
+            return Cafe.Count;
+        }
+
+        //Get First
+        public static DataTable getUongFirt()
+        {
+            // Returns null when nothing is queued, so the caller must check before printing.
+            if (ThucUong.Count == 0)
+                return null;
+            // "First" is the dictionary's enumeration order, which matches insertion order only
+            // while no key has been removed; after removals a newer user can come out first.
+            var first = ThucUong.First();
+            string key = first.Key;
+            DataTable kq = ThucUong.First().Value;
+            // The entry is removed as it is taken, so each queued table is returned at most once.
+            ThucUong.Remove(key);
+            return kq;
+        }
+        public static DataTable getAnFirt()
+        {
+            if (DiemTam.Count == 0)
+                return null;
+            var first = DiemTam.First();
+            string key = first.Key;
+            DataTable kq = DiemTam.First().Value;
+            DiemTam.Remove(key);
+            return kq;
+        }
+        public static DataTable getCafeFirt()
+        {
+            if (Cafe.Count == 0)
+                return null;
+            var first = Cafe.First();
+            string key = first.Key;
+            DataTable kq = Cafe.First().Value;
+            Cafe.Remove(key);
+            return kq;
+        }
+    }
+}

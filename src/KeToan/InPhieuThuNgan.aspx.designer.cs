@@ -1,0 +1,7 @@
+namespace NhaHang.KeToan
+{
+    public partial class InPhieuThuNganTam
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

@@ -1,0 +1,33 @@
+using System;
+using System.Net;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Runtime.InteropServices;
+
+
+namespace NhaHang.MAC_Address
+{
+    public partial class MAC : System.Web.UI.Page
+    {
+
+        public string GetMacAddress(string sName)
+        {
+            string stringIP = string.Empty;
+            IPHostEntry HosyEntry = Dns.GetHostEntry(sName);
+            return HosyEntry.AddressList[0].Address.ToString();
+        }
+
+        [DllImport("iphlpapi.dll", ExactSpelling = true)]
+        public static extern int SendARP(Int32 DestIP, Int32 SrcIP, [Out] byte[] pMacAddr, ref Int32 PhyAddrLen);
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            String macAdress = GetMacAddress("coffee.restaurant.example");
+            ASPxLabel1.Text = macAdress;
+
+
+            
+        }
+    }
+}

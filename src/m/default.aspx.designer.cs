@@ -1,0 +1,18 @@
+namespace NhaHang.m {
+    
+    
+    /// <summary>
+    /// Default class.
+    /// </summary>
+    public partial class Default {
+        
+        /// <summary>
+        /// form1 control.
+        /// </summary>
+        /// <remarks>
+        /// Auto-generated field.
+        /// To modify move field declaration from designer file to code-behind file.
+        /// </remarks>
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}
