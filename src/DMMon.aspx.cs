@@ -64,7 +64,7 @@ namespace NhaHang
                     string val;
                     switch (e.Kind)
                     {
-                        case DevExpress.Web.GridViewAutoFilterEventKind.ExplicitDropDown:
+                        case DevExpress.Web.GridViewAutoFilterEventKind.CreateCriteria:
                             // Example: "ca*h" becomes "%ca%h%".
                             val = e.Value.Replace("*", "%").Replace("?", "_");
                             if (!string.IsNullOrEmpty(val))
@@ -78,7 +78,7 @@ namespace NhaHang
                                 e.Criteria = null;
                             }
                             break;
-                        case DevExpress.Web.GridViewAutoFilterEventKind.ContainsFilter:
+                        case DevExpress.Web.GridViewAutoFilterEventKind.ExtractDisplayText:
                             // Reverses the mapping so the filter box shows what the user typed.
                             val = ((((e.Criteria as DevExpress.Data.Filtering.BinaryOperator).RightOperand) as DevExpress.Data.Filtering.OperandValue).Value) as string;
                             val = val.Replace("%", "*").Replace("_", "?");

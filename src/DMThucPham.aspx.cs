@@ -58,7 +58,7 @@ namespace NhaHang
                     string val;
                     switch (e.Kind)
                     {
-                        case DevExpress.Web.GridViewAutoFilterEventKind.ExplicitDropDown:
+                        case DevExpress.Web.GridViewAutoFilterEventKind.CreateCriteria:
                             // Example: "ca*h" becomes "%ca%h%", matching any name containing "ca"
                             // followed later by "h".
                             val = e.Value.Replace("*", "%").Replace("?", "_");
@@ -74,7 +74,7 @@ namespace NhaHang
                                 e.Criteria = null;
                             }
                             break;
-                        case DevExpress.Web.GridViewAutoFilterEventKind.ContainsFilter:
+                        case DevExpress.Web.GridViewAutoFilterEventKind.ExtractDisplayText:
                             // Reverses the mapping so the filter box shows what the user typed,
                             // without the added wildcards at the ends.
                             val = ((((e.Criteria as DevExpress.Data.Filtering.BinaryOperator).RightOperand) as DevExpress.Data.Filtering.OperandValue).Value) as string;

@@ -6,7 +6,7 @@ using System.Web.UI.WebControls;
 using System.Data;
 using System.IO;
 using System.Configuration;
-using System.Data.SqlClient;
+using SqlServerStub;
 using System.Security.Cryptography;
 using ClosedXML.Excel;
 

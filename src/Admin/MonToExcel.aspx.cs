@@ -2,7 +2,7 @@ using System;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using System.Data.SqlClient;
+using SqlServerStub;
 using System.Data;
 
 using ClosedXML.Excel;

@@ -3,7 +3,7 @@ using System.Configuration;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using System.Data.SqlClient;
+using SqlServerStub;
 
 
 namespace NhaHang.Admin

@@ -37,7 +37,7 @@ namespace NhaHang.BanHang
 				// The bill id is looked up from the source table before moving; any exception
 				// shows a generic alert.
 				if (TinhTien.chuyenTinhTienDayDu(TinhTien.xacDinhPhieuId(banChuyen), banChuyen, banNhan))
-					Response.Redirect("bh2.aspx");
+					Response.Redirect("banhang.aspx");
 				else
 					Response.Write("<script type='text/javascript'>alert('Chuyển bàn KHÔNG THÀNH CÔNG') ;</script>");
 			}

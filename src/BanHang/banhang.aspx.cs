@@ -10,7 +10,6 @@ using System.Data.SqlClient;
 using System.Web.UI.HtmlControls;
 using DevExpress.Web;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraPrintingLinks;
 using NhaHangSql;
 using System.Web.Security;
 using System.Web.Services;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Web.UI;
 using DevExpress.Web;
-using DevExpress.Web.Internal;
 using System.Web.UI.WebControls;
 using DevExpress.Data;
 

@@ -1,79 +1,64 @@
 using System;
-using System.Configuration;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using System.Web.UI.WebControls.WebParts;
-using System.Web.UI.HtmlControls;
-using NhaHangSql;
-
 using DevExpress.XtraReports.UI;
-
-using DevExpress.XtraReports.Expressions;
-using DevExpress.XtraReports.Localization;
-using DevExpress.XtraReports.Parameters;
-using DevExpress.XtraReports.Serialization;
-using DevExpress.XtraReports.Services;
-using DevExpress.XtraReports.Templates;
-using DevExpress.XtraReports.Web;
-using DevExpress.XtraReports.Wizard;
-using DevExpress.Web;
-using DevExpress.XtraReports.Native;
-using DevExpress.XtraReports.UserDesigner.ExpressionEditor;
-using DevExpress.XtraReports;
-
+using DevExpress.XtraPrinting;
+using System.Configuration;
 namespace NhaHang.KeToan
 {
-    public partial class InPhieuThuNganTam : System.Web.UI.Page
+public partial class InPhieuThuNgan : System.Web.UI.Page
+{
+    protected XtraReport report;
+    protected void Page_Load(object sender, EventArgs e)
     {
-        protected XtraReport report;
-
-        protected void Page_Load(object sender, EventArgs e)
+        report = GetReport();
+        // The bill number comes straight from Session["soPhieu"], so it is null when no bill is
+        // selected.
+        report.Parameters["SoPhieu"].Value = Session["soPhieu"];
+        report.Parameters["TieuDe"].Value = "PHIẾU TÍNH TIỀN";
+        report.CreateDocument();
+        using (ReportPrintTool pst = new ReportPrintTool(report))
         {
-            this.report = GetReport();
-            report.Parameters["SoPhieu"].Value = Session["soPhieu"];
-            report.Parameters["TieuDe"].Value = "PHIẾU TẠM TÍNH";
-            report.CreateDocument();
-            using (ReportPrintTool pt = new ReportPrintTool(report))
-	        {
-                try
-                {
-                    pt.PrintDialog();
-                    String MayIn = System.Configuration.ConfigurationManager.AppSettings["InThuNgan"];
-                    pt.Print(MayIn);
-                }
-                catch
-                {
-                    Response.Write("<script>alert('Lỗi Máy In'); ");
-                    Response.Write("window.location='YeuCauTinhTien.aspx'</script>");
-                    return;
-                }
-	        }
-            
-
-            Response.Redirect("~/KeToan/YeuCauTinhTien.aspx");
+            try
+            {
+                pst.PrintDialog();
+                string printerName = ConfigurationManager.AppSettings["InThuNgan"];
+                pst.Print(printerName);
+            }
+            catch
+            {
+                // On any print error the script shows an alert and sends the browser back to the
+                // request page, and the return skips the server redirect below.
+                Response.Write("<script>alert('Lỗi Máy In'); ");
+                Response.Write("window.location='YeuCauTinhTien.aspx'</script>");
+                return;
+            }
 
         }
+        Response.Redirect("~/KeToan/YeuCauTinhTien.aspx");
 
 
+    }
+    /// <summary>
+    /// Returns the bill report cached in Session["report"], creating it only once per session. A
+    /// MayThuNgan value of "50" selects rpPhieuTinhTien50 and any other value the 80 layout, so a
+    /// change to the setting applies only to new sessions.
+    /// </summary>
+    protected XtraReport GetReport()
+    {
 
-
-        protected XtraReport GetReport()
-        {
-            if (Session["report"] == null)
+        if (Session["report"] == null)
+            if (ConfigurationManager.AppSettings["MayThuNgan"] == "50")
             {
-                String MayThuNgan = System.Configuration.ConfigurationManager.AppSettings["MayThuNgan"];
-                if (MayThuNgan == "50")
-                {
-                    Session["report"] = new rpPhieuTinhTien50();
-                }
-                else
-                {
-                    Session["report"] = new rpPhieuTinhTienThuNgan80();
-                }
+                Session["report"] = new NhaHang.KeToan.rpPhieuTinhTien50();
 
             }
-            return (XtraReport)Session["report"];
-        }
+            else
+            {
+                Session["report"] = new NhaHang.KeToan.rpPhieuTinhTienThuNgan80();
+            }
+        return (XtraReport)Session["report"];
     }
+}
 }

@@ -1,6 +1,6 @@
 namespace NhaHang.KeToan
 {
-    public partial class InPhieuThuNganTam
+    public partial class InPhieuThuNgan
     {
         protected global::System.Web.UI.HtmlControls.HtmlForm form1;
     }

@@ -1,6 +1,6 @@
 namespace NhaHang.KeToan
 {
-    public partial class InPhieuThuNgan
+    public partial class InPhieuThuNganTam
     {
         protected global::System.Web.UI.HtmlControls.HtmlForm form1;
     }
