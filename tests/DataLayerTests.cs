@@ -104,7 +104,7 @@ namespace NhaHang.Tests
         {
             string user = Id("u");
             Them(new object[] { new DMKhuVuc_pk { KhuVucId = khu, TenKhuVuc = khu }, new KhuVucNhanVien_pk { KhuVucId = khu, UserName = user },
-                new aspnet_User { UserId = Guid.NewGuid().ToString(), UserName = user, LastActivityDate = DateTime.Now } }
+                new aspnet_User { UserId = Guid.NewGuid(), UserName = user, LastActivityDate = DateTime.Now } }
                 .Concat(ban.Select(b => new KhuVucBan_pk { KhuVucId = khu, BanId = b })).ToArray());
             return user;
         }

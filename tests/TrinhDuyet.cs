@@ -20,6 +20,8 @@ namespace NhaHang.Tests
         public CookieContainer Cookies { get; } = new CookieContainer();
         public Uri Url { get; private set; } = Goc;
         public string Html { get; private set; } = "";
+        /// <summary>The last response's body as bytes (a download).</summary>
+        public byte[] Bytes { get; private set; }
         /// <summary>The current page's form fields, in order: hidden, text, checked boxes, selected options.</summary>
         public List<KeyValuePair<string, string>> Fields { get; } = new List<KeyValuePair<string, string>>();
 
@@ -89,9 +91,10 @@ namespace NhaHang.Tests
                 HttpWebResponse response;
                 try { response = (HttpWebResponse)request.GetResponse(); }
                 catch (WebException e) when (e.Response != null) { response = (HttpWebResponse)e.Response; }
-                string text;
-                using (response)
-                using (var reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8)) text = reader.ReadToEnd();
+                var ms = new MemoryStream();
+                using (response) response.GetResponseStream().CopyTo(ms);
+                Bytes = ms.ToArray();
+                string text = new StreamReader(new MemoryStream(Bytes), Encoding.UTF8).ReadToEnd();
                 int status = (int)response.StatusCode;
                 if (status >= 300 && status < 400 && response.Headers["Location"] != null && redirects < 10)
                 {

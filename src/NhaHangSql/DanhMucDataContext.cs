@@ -17,6 +17,7 @@ namespace NhaHangSql
         public Table<LoaiPhieuThu_dm> LoaiPhieuThu_dms { get { return GetTable<LoaiPhieuThu_dm>(); } }
         public Table<LoaiPhieuChi_dm> LoaiPhieuChi_dms { get { return GetTable<LoaiPhieuChi_dm>(); } }
         public Table<KiemKe_dm> KiemKe_dms { get { return GetTable<KiemKe_dm>(); } }
+        public Table<HangTon_dm> HangTon_dms { get { return GetTable<HangTon_dm>(); } }
         public Table<CauHinh_dm> CauHinh_dms { get { return GetTable<CauHinh_dm>(); } }
     }
 
@@ -113,6 +114,21 @@ namespace NhaHangSql
         public DMMonAn_dm MonAn { get { return _MonAn.Entity; } }
         public string TenMonAn { get { return MonAn == null ? null : MonAn.TenMonAn; } }
         public string MuaBan { get { return MonAn == null ? null : MonAn.MuaBan; } }
+    }
+
+    /// <summary>
+    /// The view HangTon: each bought item's stock over all slips and bills (as HangTonSql counts it).
+    /// </summary>
+    [Table(Name = "HangTon")]
+    public class HangTon_dm
+    {
+        [Column(IsPrimaryKey = true)] public int MonAnId { get; set; }
+        [Column] public string TenMonAn { get; set; }
+        [Column] public string MuaBan { get; set; }
+        [Column] public string DonViTinh { get; set; }
+        [Column] public decimal Mua { get; set; }
+        [Column] public decimal SuDung { get; set; }
+        [Column] public decimal Ton { get; set; }
     }
 
     /// <summary>

@@ -24,7 +24,7 @@ namespace NhaHangSql
     [Table(Name = "aspnet_Users")]
     public class aspnet_User
     {
-        [Column(IsPrimaryKey = true)] public string UserId { get; set; }
+        [Column(IsPrimaryKey = true)] public Guid UserId { get; set; }
         [Column] public string UserName { get; set; }
         [Column] public DateTime LastActivityDate { get; set; }
     }

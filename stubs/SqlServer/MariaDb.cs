@@ -133,17 +133,15 @@ namespace SqlServerStub
 
         public static void Run(Action action) => Run(() => { action(); return 0; });
 
-        // Mono's SqlException has no public constructor: build it as SqlClient does, by its internal factory.
+        // Mono's SqlException has no public constructor: build it by its internal one. Its Message repeats every
+        // error of the collection after the message, so the collection stays empty and the message is MariaDB's.
         public static Exception Error(MySqlException e)
         {
-            const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static;
+            const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
             var errors = (SqlErrorCollection)Activator.CreateInstance(typeof(SqlErrorCollection), true);
-            var error = typeof(System.Data.SqlClient.SqlError).GetConstructor(flags, null, new[] { typeof(int), typeof(byte),
-                typeof(byte), typeof(string), typeof(string), typeof(string), typeof(int), typeof(Exception) }, null)
-                .Invoke(new object[] { e.Number, (byte)1, (byte)16, "MariaDB", e.Message, "", 0, null });
-            typeof(SqlErrorCollection).GetMethod("Add", flags).Invoke(errors, new[] { error });
-            return (Exception)typeof(System.Data.SqlClient.SqlException).GetMethod("CreateException", flags, null,
-                new[] { typeof(SqlErrorCollection), typeof(string) }, null).Invoke(null, new object[] { errors, ServerVersion });
+            return (Exception)typeof(System.Data.SqlClient.SqlException).GetConstructor(flags, null,
+                new[] { typeof(string), typeof(SqlErrorCollection), typeof(Exception), typeof(Guid) }, null)
+                .Invoke(new object[] { e.Message, errors, e, Guid.Empty });
         }
     }
 }

@@ -176,3 +176,15 @@ BEGIN
     DELETE FROM aspnet_Users WHERE UserId = vUserId;
 END
 GO
+CREATE OR REPLACE VIEW HangTon AS
+SELECT m.MonAnId, m.TenMonAn, m.MuaBan, m.DonViTinh, COALESCE(n.SoLuong, 0) AS Mua, COALESCE(x.SoLuong, 0) AS SuDung,
+    COALESCE(n.SoLuong, 0) - COALESCE(x.SoLuong, 0) AS Ton
+FROM DMMonAn m
+LEFT JOIN (SELECT c.MonAnId, SUM(c.SoLuong) AS SoLuong FROM ChiTietMua c JOIN PhieuChiMua p ON p.SoPhieuChi = c.SoPhieuChi
+    GROUP BY c.MonAnId) n ON n.MonAnId = m.MonAnId
+LEFT JOIN (SELECT d.MonMuaId, SUM(b.SoLuong * d.TyLeMua / d.TyLeBan) AS SoLuong FROM DinhLuong d
+    JOIN (SELECT c.MonAnId, SUM(c.SoLuong) AS SoLuong FROM ChiTietTinhTien c JOIN PhieuTinhTien p ON p.PhieuId = c.PhieuId
+        GROUP BY c.MonAnId) b ON b.MonAnId = d.MonBanId
+    WHERE d.TyLeBan <> 0 GROUP BY d.MonMuaId) x ON x.MonMuaId = m.MonAnId
+WHERE m.MuaBan LIKE 'M%'
+GO

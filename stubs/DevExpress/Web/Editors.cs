@@ -60,6 +60,14 @@ public class ASPxComboBox : DropDownList
         }
     }
 
+    // The chosen value survives a rebinding, as DevExpress's combo box keeps its Value.
+    protected override void PerformDataBinding(System.Collections.IEnumerable dataSource)
+    {
+        object value = Value;
+        base.PerformDataBinding(dataSource);
+        if (value != null) Value = value;
+    }
+
     protected override void OnDataBound(EventArgs e)
     {
         if (Items.Count == 0 || Items[0].Value.Length > 0) Items.Insert(0, new ListItem("", ""));
@@ -71,11 +79,11 @@ public class ASPxDateEdit : WebControl, IPostBackDataHandler
 {
     public event EventHandler DateChanged;
 
-    // Null until a date is set or posted.
+    // Null until a date is set or posted; the editor holds a day, without its time.
     public object Value
     {
         get => ViewState["v"];
-        set => ViewState["v"] = value == null ? null : (object)Convert.ToDateTime(value, CultureInfo.CurrentCulture);
+        set => ViewState["v"] = value == null ? null : (object)Convert.ToDateTime(value, CultureInfo.CurrentCulture).Date;
     }
 
     public DateTime Date { get => (DateTime?)Value ?? DateTime.MinValue; set => Value = value; }

@@ -1,0 +1,6 @@
+<%@ Page Language="C#" Inherits="NhaHang.KeToan.TongTienTheoNgay" %>
+<!DOCTYPE html><html><head runat="server"><meta charset="utf-8"/><title>Tiền hôm nay</title></head><body><form id="form1" runat="server">
+<dx:ASPxRoundPanel ID="ASPxRoundPanel1" runat="server"><PanelCollection><dx:PanelContent runat="server">
+Tổng: <dx:ASPxLabel ID="lblTongTienTheoNgay" runat="server"/> Giảm: <dx:ASPxLabel ID="lblTongGiamTheoNgay" runat="server"/> Thiếu: <dx:ASPxLabel ID="lblTongThieuTheoNgay" runat="server"/> Thu: <dx:ASPxLabel ID="lblTongThuTheoNgay" runat="server"/>
+</dx:PanelContent></PanelCollection></dx:ASPxRoundPanel>
+</form></body></html>

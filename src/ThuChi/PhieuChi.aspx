@@ -1,0 +1,9 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="PhieuChi.aspx.cs" Inherits="NhaHang.ThuChi.PhieuChi" %>
+<!DOCTYPE html><html><head runat="server"><meta charset="utf-8"/><title>Phiếu chi</title></head><body><form id="form1" runat="server">
+<dx:ASPxRoundPanel ID="ASPxRoundPanel1" runat="server"><PanelCollection><dx:PanelContent runat="server">
+Số phiếu: <dx:ASPxLabel ID="lbSoPhieuChi" runat="server"/><br/>Loại phiếu: <dx:ASPxDropDownEdit ID="drLoaiPhieu" runat="server"><DropDownWindowTemplate><div onclick="r(event,drLoaiPhieu,drLoaiPhieu_gvLoaiPhieu.cpTenPhieuChi,1)">
+<dx:ASPxGridView ID="gvLoaiPhieu" runat="server" DataSourceID="lqLoaiPhieu" KeyFieldName="LoaiPhieuChiId" OnCustomJSProperties="gvLoaiPhieu_CustomJSProperties" OnAfterPerformCallback="gvLoaiPhieu_AfterPerformCallback" OnRowInserting="gvLoaiPhieu_RowInserting"><Columns>
+<dx:GridViewCommandColumn ShowNewButton="true"/><dx:GridViewDataTextColumn FieldName="TenPhieuChi" Caption="Loại phiếu"/></Columns></dx:ASPxGridView></div></DropDownWindowTemplate></dx:ASPxDropDownEdit>
+<ls:LinqDataSource ID="lqLoaiPhieu" runat="server" ContextTypeName="NhaHangSql.DanhMucDataContext" TableName="LoaiPhieuChi_dms" EnableInsert="true"/>
+<!-- #include file="Phieu.inc" -->
+</form></body></html>
