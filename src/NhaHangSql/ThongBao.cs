@@ -81,8 +81,12 @@ namespace NhaHangSql
         public static readonly HangDoiThongBao Mon = new HangDoiThongBao();
     }
 
-    /// <summary>Per user: the table states changed since the user last read them.</summary>
-    public static class CapNhatBanAn
+    /// <summary>
+    /// A per-user flag raised for every user at once; each class T below keeps its own:
+    /// CapNhatBanAn (the table states changed since the user last read them) and ThongBao (a notice
+    /// from the cashier is waiting; its text is the site's global.ThongBao).
+    /// </summary>
+    public abstract class CoTheoNguoiDung<T>
     {
         private static readonly HangDoiThongBao co = new HangDoiThongBao();
 
@@ -102,26 +106,9 @@ namespace NhaHangSql
         }
     }
 
-    /// <summary>Per user: a notice from the cashier is waiting (its text is the site's global.ThongBao).</summary>
-    public static class ThongBao
-    {
-        private static readonly HangDoiThongBao co = new HangDoiThongBao();
+    public sealed class CapNhatBanAn : CoTheoNguoiDung<CapNhatBanAn> { }
 
-        public static void InsertAll()
-        {
-            co.DatCo();
-        }
-
-        public static bool TimThanhVien(string user)
-        {
-            return co.TimThanhVien(user);
-        }
-
-        public static void XoaThanhVien(string user)
-        {
-            co.XoaThanhVien(user);
-        }
-    }
+    public sealed class ThongBao : CoTheoNguoiDung<ThongBao> { }
 
     /// <summary>A table as the ordering page shows it (serialized to JSON).</summary>
     public class BanAn
