@@ -4,6 +4,7 @@ using System.Linq;
 using System.Web;
 using System.Configuration;
 using System.Data;
+using DevExpress.XtraReports.UI;
 
 namespace NhaHang
 {
@@ -225,6 +226,27 @@ namespace NhaHang
             DataTable kq = Cafe.First().Value;
             Cafe.Remove(key);
             return kq;
+        }
+
+        //In phiếu chế biến: phiếu có món in ở máy in mang tên bếp, phiếu rỗng chỉ lấy ra
+        public static void InCheBien()
+        {
+            global.CheBien = false;
+            foreach (Func<DataTable> layPhieu in new Func<DataTable>[] { getUongFirt, getAnFirt, getCafeFirt })
+            {
+                for (DataTable phieu = layPhieu(); phieu != null; phieu = layPhieu())
+                {
+                    if (phieu.Rows.Count == 0)
+                        continue;
+                    XtraReport report = new XtraReport();
+                    report.DataSource = phieu;
+                    report.TitleLines.Add("PHIẾU CHẾ BIẾN");
+                    using (ReportPrintTool pt = new ReportPrintTool(report))
+                    {
+                        pt.Print(phieu.TableName);
+                    }
+                }
+            }
         }
     }
 }

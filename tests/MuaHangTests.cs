@@ -112,7 +112,7 @@ namespace NhaHang.Tests
         public void HangTonVaThongKe()
         {
             var b = B();
-            int m = Du.Mon("0kho", 0, "M"), s = Du.Mon("Lẩu", 0, "B");
+            int m = Du.Mon("0kho", 0, "M"), s = Du.Mon("Lẩu", 0, "B"), m2 = Du.Mon("0kho", 0, "M");
             string ten = "0kho" + m, hom = Ngay(H), o = "<td>" + ten + "</td><td>ly</td><td>";
             Du.Them(new DinhLuong_dm { MonBanId = s, MonMuaId = m, TyLeBan = 1, TyLeMua = 1 });
             Mua(b, m, "5|50000");
@@ -122,6 +122,9 @@ namespace NhaHang.Tests
             Assert.Contains(o + "5.000</td><td>2</td><td>3.000</td>", b.Get("/DinhLuong/TonHangCheBien.aspx"));
             b.Get("/ThongKe/HangTon.aspx");
             Assert.Contains(ten + "</td><td>M</td><td>ly</td><td>5.000</td><td>2.0000</td><td>3.0000", b.Post(null, null, "gvTonKho$f1", ten));
+            Assert.DoesNotContain("0kho" + m2, b.Html);
+            Assert.Contains("value=\"" + ten + "\"", b.Html);
+            Assert.Contains("0kho" + m2, b.Post(null, null, "gvTonKho$f1", ""));
             b.Get("/ThongKe/ThongKeHang.aspx");
             Assert.Contains("<td>B</td><td>2</td><td>20000</td>", b.Post(null, "btXem", "dNgayBatDau", hom, "dNgayKetThuc", hom, "gvTongHop$f1", "Lẩu" + s));
             b.Get("/ThongKe/ThongKeHangMua.aspx");

@@ -22,14 +22,15 @@ namespace NhaHang.Tests
             string k = Du.Id("K");
             Du.Them(new DMKhuVuc_pk { KhuVucId = k, TenKhuVuc = k }, new KhuVucNhanVien_pk { KhuVucId = k, UserName = u },
                 new KhuVucBan_pk { KhuVucId = k, BanId = ban }, new KhuVucBan_pk { KhuVucId = k, BanId = ban2 },
-                new PhanLoaiBep_pk { KhuVucId = k, LoaiHang = "DT", BepId = "ThucUong" });
+                new PhanLoaiBep_pk { KhuVucId = k, LoaiHang = "DT", BepId = "ThucUong" },
+                new PhanLoaiBep_pk { KhuVucId = k, LoaiHang = "DA", BepId = "DiemTam" });
             Du.Goi(ban, Du.Don(ban, mon, 2), u);
         }
 
         string M(string name, object args = null) => b.Method(BH, name, args);
         int Phieu(string banId) => TinhTien.xacDinhPhieuId(banId);
-        static string May() => File.ReadAllText(Path.Combine(Environment.GetEnvironmentVariable("NHAHANG_PRINTERS")
-            ?? Path.Combine(Path.GetTempPath(), "nhahang-printers"), "ThuNgan.txt"));
+        static string May(string mayIn = "ThuNgan") => File.ReadAllText(Path.Combine(Environment.GetEnvironmentVariable("NHAHANG_PRINTERS")
+            ?? Path.Combine(Path.GetTempPath(), "nhahang-printers"), mayIn + ".txt"));
         void Lenh(string cmd) => b.Post(null, null, "__EVENTTARGET", "gvBan", "__EVENTARGUMENT",
             cmd + Regex.Match(b.Html, ban + @"</td>.*?;" + cmd + @"(\$\d+)&", RegexOptions.Singleline).Groups[1].Value);
 
@@ -54,7 +55,8 @@ namespace NhaHang.Tests
             Assert.Equal(0, Phieu(ban));
         }
 
-        // The issue's walk: the bill asked for, printed for the waiter, viewed, paid and printed at the cashier, its table free again.
+        // The issue's walk: the bill asked for, viewed at the cashier, printed for the waiter, paid at the cashier's first
+        // click on the page opened before that print (which prints at the next load), its table free again.
         [Fact]
         public void TinhTien_TuGoiDenTraTien()
         {
@@ -63,19 +65,18 @@ namespace NhaHang.Tests
             Assert.Equal("", M("goiTinhTien", new { maban = ban }));
             Assert.Contains(ban, M("getBanYCTT_Pageload"));
             Assert.Equal("S", b.Method("/AmThanhTinhTien.aspx", "amBao", null));
-            Assert.Equal("Thành công", M("inPhieu", new { ban }));
-            Assert.Equal("Phiếu trước chưa in xong", M("inPhieu", new { ban }));
-            Assert.Equal("Đã in phiếu", M("chuyenPhieuKgGhiChu", new { monGoi = mon + "|1|", banId = ban }));
-            Assert.Equal("Đã in phiếu", M("chuyenBan", new { banChuyen = ban, banNhan = ban2 }));
-            b.Get(YC);
-            Assert.Contains("PHIẾU TẠM TÍNH\nSố phiếu: " + id + " ", May());
             Lenh("Xem");
             Assert.Contains("Số phiếu: " + id + " ", b.Html);
             b.Post(null, "btIn");
             Assert.EndsWith(YC, b.Url.AbsolutePath);
+            Assert.Equal("Thành công", M("inPhieu", new { ban }));
+            Assert.Equal("Phiếu trước chưa in xong", M("inPhieu", new { ban }));
+            Assert.Equal("Đã in phiếu", M("chuyenPhieuKgGhiChu", new { monGoi = mon + "|1|", banId = ban }));
+            Assert.Equal("Đã in phiếu", M("chuyenBan", new { banChuyen = ban, banNhan = ban2 }));
             Lenh("");
-            Assert.Contains("PHIẾU TÍNH TIỀN\nSố phiếu: " + id + " ", May());
             Assert.True(Du.Phieu(id).DaTinhTien);
+            Assert.Contains("PHIẾU TÍNH TIỀN\nSố phiếu: " + id + " ", May());
+            Assert.Contains("PHIẾU TẠM TÍNH\nSố phiếu: " + id + " ", May());
             Assert.False(Du.DocBan(ban).CoKhach);
             Assert.DoesNotContain(ban + "</td>", b.Html);
         }
@@ -120,28 +121,32 @@ namespace NhaHang.Tests
             b.Get("/KeToan/TongTienChonNgay.aspx");
             b.Post(null, "btXem", "dtNgayBatDau", DateTime.Today.ToString("yyyy-MM-dd"), "dtNgayKetThuc", DateTime.Today.ToString("yyyy-MM-dd"));
             Assert.Matches("lblTongThuTheoNgay\">\\s*[1-9]", b.Html);
+            var mons = Enumerable.Range(0, 11).Select(i => Du.Mon("Trà", 5000, "BBDT")).Concat(new[] { mon }).ToList();
             b.Get("/KeToan/CapNhat.aspx");
             b.Post(null, "bnCapNhat");
             b.Post(null, "bnXem");
-            Assert.Contains("Tr&#224;" + mon, b.Html);
+            Assert.All(mons, m => Assert.Contains("Tr&#224;" + m, b.Html));
             Assert.Contains("CapNhat.aspx", b.Get("/KeToan/Default.aspx"));
             b.Get("/m/default.aspx");
             Assert.EndsWith(YC, b.Url.AbsolutePath);
         }
 
-        // InPhieuTruoc (InBep "1"): an order's drinks are queued for the waiter, who waits (banhang answers
-        // "Có lỗi Máy In") until the queue is taken; each queued table is taken once.
+        // InPhieuTruoc (InBep "1"): an order's tickets are queued for the waiter, who waits (banhang answers
+        // "Có lỗi Máy In") until they are printed on their kitchens' printers; an empty ticket is only taken off.
         [Fact]
         public void HangDoiInBep()
         {
             string u2 = Du.Id("pv");
-            InPhieuTruoc.ThemKgGhCh(u, Du.Don(ban, mon, 2));
-            InPhieuTruoc.ThemKgGhCh(u2, Du.Don(ban2, mon, 1));
-            Assert.True(InPhieuTruoc.TimUong(u) && InPhieuTruoc.TimUong(u2));
-            Assert.Equal(new[] { ban, ban2 }, new[] { InPhieuTruoc.getUongFirt(), InPhieuTruoc.getUongFirt() }.Select(t => (string)t.Rows[0]["Ban"]));
-            Assert.Null(InPhieuTruoc.getUongFirt());
-            Assert.Equal(0, InPhieuTruoc.getAnFirt().Rows.Count + InPhieuTruoc.getCafeFirt().Rows.Count);
-            Assert.False(InPhieuTruoc.TimUong(u) || InPhieuTruoc.TimAn(u) || InPhieuTruoc.TimCafe(u));
+            int pho = Du.Mon("Phở", 30000, "BBDA");
+            InPhieuTruoc.ThemKgGhCh(u, Du.Don(ban, mon, 2, pho, 1));
+            InPhieuTruoc.ThemKgGhCh(u2, Du.Don(ban2, mon, 3));
+            Assert.True(InPhieuTruoc.TimUong(u) && InPhieuTruoc.TimAn(u2));
+            InPhieuTruoc.InCheBien();
+            Assert.Matches(ban + " .*Trà" + mon + " +\\| 2 ", May("ThucUong"));
+            Assert.Matches(ban2 + " .*Trà" + mon + " +\\| 3 ", May("ThucUong"));
+            Assert.Matches(ban + " .*Phở" + pho + " +\\| 1 ", May("DiemTam"));
+            Assert.DoesNotContain(ban2, May("DiemTam"));
+            Assert.False(new[] { u, u2 }.Any(x => InPhieuTruoc.TimUong(x) || InPhieuTruoc.TimAn(x) || InPhieuTruoc.TimCafe(x)));
         }
     }
 }

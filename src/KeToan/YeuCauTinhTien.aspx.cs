@@ -12,7 +12,9 @@ namespace NhaHang.KeToan
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (global.SoPheu > 0)
+            if (global.CheBien)
+                InPhieuTruoc.InCheBien();
+            if (!IsPostBack && global.SoPheu > 0)
             {
                 Session["soPhieu"] = global.SoPheu;
                 global.SoPheu = 0;

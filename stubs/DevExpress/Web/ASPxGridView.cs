@@ -241,6 +241,7 @@ public class ASPxGridView : WebControl, INamingContainer, IPostBackEventHandler,
     public bool LoadPostData(string postDataKey, NameValueCollection postCollection)
     {
         if (postCollection[UniqueID] == "e" && IsEditing) _form = postCollection;
+        if (ViewState["gc"] != null) GenerateColumns();
         Hashtable filters = Filters, texts = FilterTexts;
         bool changed = false;
         foreach (var c in Columns.OfType<GridViewDataColumn>())
@@ -286,6 +287,7 @@ public class ASPxGridView : WebControl, INamingContainer, IPostBackEventHandler,
     {
         base.OnPreRender(e);
         Page.ClientScript.GetPostBackEventReference(this, "");
+        GenerateColumns();
         var texts = FilterTexts;
         foreach (DictionaryEntry f in Filters)
         {
@@ -537,16 +539,27 @@ public class ASPxGridView : WebControl, INamingContainer, IPostBackEventHandler,
         return e.Value;
     }
 
-    // Without columns in markup, makes one per simple field of the data rows.
+    // Without columns in markup, makes one per simple field of the data rows. Their kinds and fields are kept in the view
+    // state ("b", "d" or "t" and the field), so that a postback makes the same columns before the data is selected.
     void GenerateColumns()
     {
-        if (Columns.Count > 0 || !AutoGenerateColumns || All.Count == 0) return;
-        foreach (PropertyDescriptor p in TypeDescriptor.GetProperties(All[0]))
+        if (Columns.Count > 0 || !AutoGenerateColumns) return;
+        var fields = (ArrayList)ViewState["gc"];
+        if (fields == null)
         {
-            var t = Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType;
-            if (!Util.IsSimple(t)) continue;
-            var c = t == typeof(bool) ? new GridViewDataCheckColumn() : t == typeof(DateTime) ? new GridViewDataDateColumn() : (GridViewDataColumn)new GridViewDataTextColumn();
-            c.FieldName = p.Name;
+            if (All.Count == 0) return;
+            fields = new ArrayList();
+            foreach (PropertyDescriptor p in TypeDescriptor.GetProperties(All[0]))
+            {
+                var t = Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType;
+                if (Util.IsSimple(t)) fields.Add((t == typeof(bool) ? "b" : t == typeof(DateTime) ? "d" : "t") + p.Name);
+            }
+            ViewState["gc"] = fields;
+        }
+        foreach (string f in fields)
+        {
+            var c = f[0] == 'b' ? new GridViewDataCheckColumn() : f[0] == 'd' ? new GridViewDataDateColumn() : (GridViewDataColumn)new GridViewDataTextColumn();
+            c.FieldName = f.Substring(1);
             Columns.Add(c);
         }
     }
