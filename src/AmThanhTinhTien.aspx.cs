@@ -16,6 +16,7 @@ namespace NhaHang
         /// produces one "S" and every later poll gets "N" until it is set again.
         /// </summary>
         [System.Web.Services.WebMethod]
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public static string amBao()
          {
              try

@@ -21,6 +21,8 @@ namespace NhaHang
         /// list cac khu in phieu
         /// </summary>
         private static List<string> lKhuInPhieu = new List<string>();//khu 1 ,khu 2, khu 3
+        /// <summary>Numbers the queued tables in the order they came, for the take-first methods.</summary>
+        private static long thuTu;
         public static void ThemKhuIn(string KhuIn)
         {
             lock (lKhuInPhieu)
@@ -41,57 +43,79 @@ namespace NhaHang
         }
         public static bool TimKhu(string KhuIn)
         {
-            // Matches by substring, not equality: if "khu 12" is listed, TimKhu("khu 1") returns
-            // true and ThemKhuIn("khu 1") adds nothing.
-            if (lKhuInPhieu.Exists(x => x.Contains(KhuIn)))
-                return true;
-            else return false;
+            lock (lKhuInPhieu)
+            {
+                if (lKhuInPhieu.Contains(KhuIn))
+                    return true;
+                else return false;
+            }
         }
         public static void XoaUong(string user)
         {
-            if (!ThucUong.ContainsKey(user))
-                return;
-            ThucUong.Remove(user);
+            lock (ThucUong)
+            {
+                if (!ThucUong.ContainsKey(user))
+                    return;
+                ThucUong.Remove(user);
+            }
         }
         public static void XoaAn(string user)
         {
-            if (!DiemTam.ContainsKey(user))
-                return;
-            DiemTam.Remove(user);
+            lock (DiemTam)
+            {
+                if (!DiemTam.ContainsKey(user))
+                    return;
+                DiemTam.Remove(user);
+            }
         }
         public static void XoaCafe(string user)
         {
-            if (!Cafe.ContainsKey(user))
-                return;
-            Cafe.Remove(user);
+            lock (Cafe)
+            {
+                if (!Cafe.ContainsKey(user))
+                    return;
+                Cafe.Remove(user);
+            }
         }
         public static void ThemUong(string user, DataTable data)
         {
-            // Each user holds at most one queued drinks table; a second order from the same user
-            // is dropped until the first is taken out or cleared.
-            if (ThucUong.ContainsKey(user))
-                return;
-            DataTable dat = new DataTable();
-            // The queue stores a copy, so later changes to the caller's table do not change what
-            // gets printed.
-            dat = data.Copy();
-            ThucUong.Add(user, dat);
+            lock (ThucUong)
+            {
+                // Each user holds at most one queued drinks table; a second order from the same user
+                // is dropped until the first is taken out or cleared.
+                if (ThucUong.ContainsKey(user))
+                    return;
+                DataTable dat = new DataTable();
+                // The queue stores a copy, so later changes to the caller's table do not change what
+                // gets printed.
+                dat = data.Copy();
+                dat.ExtendedProperties["ThuTu"] = System.Threading.Interlocked.Increment(ref thuTu);
+                ThucUong.Add(user, dat);
+            }
         }
         public static void ThemAn(string user, DataTable data)
         {
-            if (DiemTam.ContainsKey(user))
-                return;
-            DataTable dat = new DataTable();
-            dat = data.Copy();
-            DiemTam.Add(user, dat);
+            lock (DiemTam)
+            {
+                if (DiemTam.ContainsKey(user))
+                    return;
+                DataTable dat = new DataTable();
+                dat = data.Copy();
+                dat.ExtendedProperties["ThuTu"] = System.Threading.Interlocked.Increment(ref thuTu);
+                DiemTam.Add(user, dat);
+            }
         }
         public static void ThemCafe(string user, DataTable data)
         {
-            if (Cafe.ContainsKey(user))
-                return;
-            DataTable dat = new DataTable();
-            dat = data.Copy();
-            Cafe.Add(user, dat);
+            lock (Cafe)
+            {
+                if (Cafe.ContainsKey(user))
+                    return;
+                DataTable dat = new DataTable();
+                dat = data.Copy();
+                dat.ExtendedProperties["ThuTu"] = System.Threading.Interlocked.Increment(ref thuTu);
+                Cafe.Add(user, dat);
+            }
         }
         //Lấy các món không ghi chú
         public static void ThemKgGhCh(string user, DataTable data)
@@ -151,8 +175,7 @@ namespace NhaHang
         //Tim user
         public static bool TimUong(string user)
         {
-            // Only this lookup and the area list take a lock; the add, remove, count and
-            // take-first methods run without one.
+            // Each queue is locked on itself by every method that reads or changes it.
             lock (ThucUong)
             {
                 if (ThucUong.ContainsKey(user))
@@ -181,51 +204,62 @@ namespace NhaHang
         //Tim số lượng
         public static int SoLuongUong()
         {
-            return ThucUong.Count;
+            lock (ThucUong)
+                return ThucUong.Count;
         }
         public static int SoLuongAn()
         {
-            return DiemTam.Count;
+            lock (DiemTam)
+                return DiemTam.Count;
         }
         public static int SoLuongCafe()
         {
-            return Cafe.Count;
+            lock (Cafe)
+                return Cafe.Count;
         }
 
         //Get First
         public static DataTable getUongFirt()
         {
-            // Returns null when nothing is queued, so the caller must check before printing.
-            if (ThucUong.Count == 0)
-                return null;
-            // "First" is the dictionary's enumeration order, which matches insertion order only
-            // while no key has been removed; after removals a newer user can come out first.
-            var first = ThucUong.First();
-            string key = first.Key;
-            DataTable kq = ThucUong.First().Value;
-            // The entry is removed as it is taken, so each queued table is returned at most once.
-            ThucUong.Remove(key);
-            return kq;
+            lock (ThucUong)
+            {
+                // Returns null when nothing is queued, so the caller must check before printing.
+                if (ThucUong.Count == 0)
+                    return null;
+                // "First" is the table queued earliest, by the number its add gave it.
+                var first = ThucUong.OrderBy(x => (long)x.Value.ExtendedProperties["ThuTu"]).First();
+                string key = first.Key;
+                DataTable kq = first.Value;
+                // The entry is removed as it is taken, so each queued table is returned at most once.
+                ThucUong.Remove(key);
+                return kq;
+            }
         }
         public static DataTable getAnFirt()
         {
-            if (DiemTam.Count == 0)
-                return null;
-            var first = DiemTam.First();
-            string key = first.Key;
-            DataTable kq = DiemTam.First().Value;
-            DiemTam.Remove(key);
-            return kq;
+            lock (DiemTam)
+            {
+                if (DiemTam.Count == 0)
+                    return null;
+                var first = DiemTam.OrderBy(x => (long)x.Value.ExtendedProperties["ThuTu"]).First();
+                string key = first.Key;
+                DataTable kq = first.Value;
+                DiemTam.Remove(key);
+                return kq;
+            }
         }
         public static DataTable getCafeFirt()
         {
-            if (Cafe.Count == 0)
-                return null;
-            var first = Cafe.First();
-            string key = first.Key;
-            DataTable kq = Cafe.First().Value;
-            Cafe.Remove(key);
-            return kq;
+            lock (Cafe)
+            {
+                if (Cafe.Count == 0)
+                    return null;
+                var first = Cafe.OrderBy(x => (long)x.Value.ExtendedProperties["ThuTu"]).First();
+                string key = first.Key;
+                DataTable kq = first.Value;
+                Cafe.Remove(key);
+                return kq;
+            }
         }
 
         //In phiếu chế biến: phiếu có món in ở máy in mang tên bếp, phiếu rỗng chỉ lấy ra

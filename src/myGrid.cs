@@ -40,7 +40,7 @@ namespace NhaHang
             {
                 System.Data.DataRow row = dtReport.Rows.Add();
                 foreach (System.Data.DataColumn column in dtReport.Columns)
-                    row[column.ColumnName] = grid.GetRowValues(i, column.ColumnName);
+                    row[column.ColumnName] = grid.GetRowValues(i, column.ColumnName) ?? DBNull.Value;
             }
             return dtReport;
 

@@ -47,6 +47,7 @@ namespace NhaHang.Tests
             Assert.Equal("/", b.Url.AbsolutePath);
             Assert.Contains("Đăng xuất", b.Html);
             Assert.True(new TrinhDuyet().DangNhap(u, MatKhau));
+            Assert.Equal(TrinhDuyet.Goc.Authority, TrinhDuyet.DangKy(Moi("nv"), MatKhau, "http://example.invalid/").Url.Authority);
         }
 
         [Fact]
@@ -136,17 +137,20 @@ namespace NhaHang.Tests
             string role = Moi("VaiTro");
             var b = QuanLy();
             b.Post(null, "btnCreateRole");
+            b.Post(null, "btnAddRole", "txtNewRole", "Owner");
+            b.Post(null, "btnCreateRole");
             Assert.Contains("name=\"txtNewRole\"", b.Html);
             b.Post(null, "btnAddRole", "txtNewRole", role);
             Assert.True(CoLuaChon(b, "RolesListBox", role));
+            Assert.False(CoLuaChon(b, "RolesListBox", "Owner"));
             b.Post(null, "Button1", "RolesListBox", role);
-            Assert.False(CoLuaChon(b, "RolesListBox", role));
+            Assert.False(CoLuaChon(b, "RolesListBox", role) || CoLuaChon(b, "RolesListBox", "Owner"));
         }
 
         [Fact]
         public void QuanLyThemVaBotNguoiDungKhoiVaiTro()
         {
-            string role = Moi("VaiTro"), u1 = Moi("nv"), u2 = Moi("nv");
+            string role = Moi("VaiTro"), u1 = Moi("owner"), u2 = Moi("nv");
             TrinhDuyet.DangKy(u1, MatKhau);
             TrinhDuyet.DangKy(u2, MatKhau);
             var b = QuanLy();

@@ -35,6 +35,8 @@ namespace NhaHang.Tests
             string ban = Du.Ban();
             Mo("/Admin/Excel.aspx", "sql2excel", "txtTenBang", "DMBan");
             Assert.Contains(ban, Excel());
+            Mo("/Admin/Excel.aspx", "sql2excel", "txtTenBang", "[DMBan]");
+            Assert.Contains(ban, Excel());
             int mon = Du.Mon("Phở", 1, "BBDT");
             Func<string, string> x = p => Mo("/Admin/MonToExcel.aspx", "sql2excel", "txtTenCSDL", "CymeRelDb", "txtUser", "CymeRelDb", "txtPass", p);
             Assert.StartsWith("Access denied", x("sai"));
@@ -58,7 +60,7 @@ namespace NhaHang.Tests
             Assert.Equal("Thanh cong", Nhap("ExcelToKhuVucBan", "btnSend", "KhuVucId\tBanId\n" + k + "\tB1"));
             Assert.Single(Du.Doc<KhuVucBan_pk>(x => x.KhuVucId == k));
             int id = new Random().Next(1000000, 900000000);
-            Assert.Equal("Thanh cong", Nhap("ExcelToMonAn", "ASPxButton1", "MonId\tTen\tDv\tBan\tMua\tCoHang\tMuaBan\tUuTien\n" + id + "\tCơm\tđĩa\t30000\t0\tTrue\tBBDT\t0"));
+            Assert.Equal("Thanh cong", Nhap("ExcelToMonAn", "ASPxButton1", "MonId\tTen\tDv\tBan\tMua\tCoHang\tMuaBan\tUuTien\n" + id + "\tCơm\tđĩa\t30000\t0\tTrue\tBBDT\t0\n......\t......\t......\t......"));
             Assert.Equal(30000, Du.Doc<DMMonAn_dm>(m => m.MonAnId == id).Single().DonGiaBan);
         }
 

@@ -58,6 +58,14 @@ namespace NhaHang.Tests
             Luoi(b, g, "u", g + "$e4", "50000");
             var p = Du.Doc<PhieuChiMua_tc>(x => x.SoPhieuChi == so).Single();
             Assert.Equal(new[] { 50000, 40000, tien }, new[] { p.TongTienMua, p.ThanhToanMua, Du.TienMat() });
+            foreach (string trang in new[] { "SuaPhieuMua", "ThongKeMua" })
+            {
+                b.Get("/MuaHang/" + trang + ".aspx");
+                Luoi(b, "ASPxGridView1", "x:" + Dong(b, so));
+                Luoi(b, g, "e:0");
+                Luoi(b, g, "u", g + "$e2", "0", g + "$e4", "60000");
+                Assert.Equal(50000, Du.Doc<ChiTietMua_tc>(c => c.SoPhieuChi == so).Single().TienMua);
+            }
         }
 
         [Fact]
@@ -89,6 +97,11 @@ namespace NhaHang.Tests
             b.Post(null, "btOk", "drLoaiPhieu", "Điện", "DropDownEdit", "0", "txtSoTien", "1", "txtGhiChu", new string('a', 600));
             Assert.Contains("alert( 'Có lỗi về dữ liệu' )", b.Html);
             Assert.Equal(tien, Du.TienMat());
+            foreach (string trang in new[] { "PhieuChi", "PhieuThu" })
+            {
+                b.Get("/ThuChi/" + trang + ".aspx");
+                Assert.Contains("alert( 'Có lỗi về dữ liệu' )", b.Post(null, "btOk", "drLoaiPhieu", "Điện", "DropDownEdit", "0", "txtSoTien", ""));
+            }
         }
 
         [Fact]

@@ -29,8 +29,11 @@ namespace NhaHang.Tests
 
         string M(string name, object args = null) => b.Method(BH, name, args);
         int Phieu(string banId) => TinhTien.xacDinhPhieuId(banId);
-        static string May(string mayIn = "ThuNgan") => File.ReadAllText(Path.Combine(Environment.GetEnvironmentVariable("NHAHANG_PRINTERS")
-            ?? Path.Combine(Path.GetTempPath(), "nhahang-printers"), mayIn + ".txt"));
+        static string May(string mayIn = "ThuNgan")
+        {
+            string tep = Path.Combine(Environment.GetEnvironmentVariable("NHAHANG_PRINTERS") ?? Path.Combine(Path.GetTempPath(), "nhahang-printers"), mayIn + ".txt");
+            return File.Exists(tep) ? File.ReadAllText(tep) : "";
+        }
         void Lenh(string cmd) => b.Post(null, null, "__EVENTTARGET", "gvBan", "__EVENTARGUMENT",
             cmd + Regex.Match(b.Html, ban + @"</td>.*?;" + cmd + @"(\$\d+)&", RegexOptions.Singleline).Groups[1].Value);
 
@@ -48,6 +51,8 @@ namespace NhaHang.Tests
             Assert.Equal("", M("chuyenBan", new { banChuyen = ban2, banNhan = ban }));
             Assert.Contains(": 2 = 10,000", M("yeuCauTT", new { msBan = ban }));
             b.Get("/BanHang/ChuyenBan.aspx");
+            b.Post(null, "btnChuyenBan", "cbBanChuyen", "", "cbBanNhan", ban);
+            Assert.Contains("KHÔNG", b.Html);
             b.Post(null, "btnChuyenBan", "cbBanChuyen", ban, "cbBanNhan", ban);
             Assert.Contains("Hai bàn giống nhau", b.Html);
             b.Post(null, "btnChuyenBan", "cbBanChuyen", ban, "cbBanNhan", ban2);
@@ -67,7 +72,9 @@ namespace NhaHang.Tests
             Assert.Equal("S", b.Method("/AmThanhTinhTien.aspx", "amBao", null));
             Lenh("Xem");
             Assert.Contains("Số phiếu: " + id + " ", b.Html);
+            string truoc = May();
             b.Post(null, "btIn");
+            Assert.Single(Regex.Matches(May().Substring(truoc.Length), "Số phiếu: " + id + " "));
             Assert.EndsWith(YC, b.Url.AbsolutePath);
             Assert.Equal("Thành công", M("inPhieu", new { ban }));
             Assert.Equal("Phiếu trước chưa in xong", M("inPhieu", new { ban }));
@@ -79,6 +86,7 @@ namespace NhaHang.Tests
             Assert.Contains("PHIẾU TẠM TÍNH\nSố phiếu: " + id + " ", May());
             Assert.False(Du.DocBan(ban).CoKhach);
             Assert.DoesNotContain(ban + "</td>", b.Html);
+            Assert.DoesNotContain("PHIẾU TẠM", b.Get("/KeToan/PhieuTinhTienRPHD.aspx"));
         }
 
         [Fact]
@@ -107,6 +115,7 @@ namespace NhaHang.Tests
             }
             Assert.Contains("Tr&#224;" + mon + "</td><td>2</td><td>" + u, b.Get("/KeToan/KiemTraGoiMonTinhTien.aspx"));
             b.Get("/SuaPhieu/Default.aspx");
+            Assert.Contains(">0</span>", b.Post(null, "bnSua", "cbBan", ""));
             b.Post(null, "bnSua", "cbBan", ban);
             Assert.Contains(">" + id + "</span>", b.Html);
             b.Post(null, null, "__EVENTTARGET", "gvPhieu", "__EVENTARGUMENT", "e:0");
@@ -147,6 +156,9 @@ namespace NhaHang.Tests
             Assert.Matches(ban + " .*Phở" + pho + " +\\| 1 ", May("DiemTam"));
             Assert.DoesNotContain(ban2, May("DiemTam"));
             Assert.False(new[] { u, u2 }.Any(x => InPhieuTruoc.TimUong(x) || InPhieuTruoc.TimAn(x) || InPhieuTruoc.TimCafe(x)));
+            InPhieuTruoc.ThemUong(u, Du.Don(ban, mon, 1));
+            InPhieuTruoc.ThemUong(u2, Du.Don(ban2, mon, 1));
+            Assert.Equal(new[] { ban, ban2 }, new[] { InPhieuTruoc.getUongFirt(), InPhieuTruoc.getUongFirt() }.Select(t => (string)t.Rows[0]["Ban"]));
         }
     }
 }

@@ -64,11 +64,11 @@ namespace NhaHang.Tests
             Post(null, null, "__EVENTTARGET", target, "__EVENTARGUMENT", "");
         }
 
-        /// <summary>Registers a new user through Account/Register.aspx; the browser returned is signed in as the user.</summary>
-        public static TrinhDuyet DangKy(string user, string pass)
+        /// <summary>Registers a new user through Account/Register.aspx (with returnUrl as its ReturnUrl); the browser returned is signed in as the user.</summary>
+        public static TrinhDuyet DangKy(string user, string pass, string returnUrl = null)
         {
             var b = new TrinhDuyet();
-            b.Get("/Account/Register.aspx");
+            b.Get("/Account/Register.aspx" + (returnUrl == null ? "" : "?ReturnUrl=" + Uri.EscapeDataString(returnUrl)));
             b.Post(null, b.Ten("RegisterUser$", "$StepNextButtonButton") ?? b.Ten("RegisterUser$", "$StepNextButton"),
                 b.Ten("RegisterUser$", "$UserName"), user, b.Ten("RegisterUser$", "$Password"), pass, b.Ten("RegisterUser$", "$ConfirmPassword"), pass);
             return b;

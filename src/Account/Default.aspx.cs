@@ -69,7 +69,7 @@ namespace NhaHang.Account
                 usersInRole = Roles.GetUsersInRole(RolesListBox.SelectedItem.Value);
                 if (username != "owner")
                 {
-                    usersInRole = usersInRole.Where(x => !x.Contains("owner")).ToArray();
+                    usersInRole = usersInRole.Where(x => x != "owner").ToArray();
                 }
                 UsersInRoleGrid.DataSource = usersInRole;
                 UsersInRoleGrid.DataBind();
@@ -109,7 +109,7 @@ namespace NhaHang.Account
             try
             {
                 Roles.AddUsersToRole(usernameArray, RolesListBox.SelectedItem.Value);
-                usersInRole = Roles.GetUsersInRole(RolesListBox.SelectedItem.Value);
+                usersInRole = Roles.GetUsersInRole(RolesListBox.SelectedItem.Value).Where(x => User.Identity.Name == "owner" || x != "owner").ToArray();
                 UsersInRoleGrid.DataSource = usersInRole;
                 UsersInRoleGrid.DataBind();
             }
@@ -137,7 +137,7 @@ namespace NhaHang.Account
                 "from the role.";
             }
 
-            usersInRole = Roles.GetUsersInRole(RolesListBox.SelectedItem.Value);
+            usersInRole = Roles.GetUsersInRole(RolesListBox.SelectedItem.Value).Where(x => User.Identity.Name == "owner" || x != "owner").ToArray();
             UsersInRoleGrid.DataSource = usersInRole;
             UsersInRoleGrid.DataBind();
 
@@ -158,7 +158,7 @@ namespace NhaHang.Account
                 if (Roles.RoleExists(newRole) == false)
                 {
                     Roles.CreateRole(newRole);
-                    rolesArray = Roles.GetAllRoles();
+                    rolesArray = Roles.GetAllRoles().Where(x => User.Identity.Name == "owner" || !x.Contains("Owner")).ToArray();
                     RolesListBox.DataSource = rolesArray;
                     RolesListBox.DataBind();
 
@@ -184,6 +184,9 @@ namespace NhaHang.Account
             users = Membership.GetAllUsers();
             UsersListBox.DataSource = users;
             UsersListBox.DataBind();
+            ListItem owner = UsersListBox.Items.FindByText("owner");
+            if (owner != null && User.Identity.Name != "owner")
+                owner.Enabled = false;
 
         }
 
@@ -205,7 +208,7 @@ namespace NhaHang.Account
             }
 
             Roles.DeleteRole(role);
-            rolesArray = Roles.GetAllRoles();
+            rolesArray = Roles.GetAllRoles().Where(x => User.Identity.Name == "owner" || !x.Contains("Owner")).ToArray();
             RolesListBox.DataSource = rolesArray;
             RolesListBox.DataBind();
 
@@ -215,11 +218,11 @@ namespace NhaHang.Account
             try
             {
                 Membership.CreateUser(txtUserName.Text, txtPass.Text);
-                Response.Redirect(Request.RawUrl);
+                Response.Redirect(Request.RawUrl, false);
             }
-            catch
+            catch (Exception ex)
             {
-                Response.Write("<script>alert('Tạo mới KHÔNG thành công');</script>");
+                Response.Write("<script>alert('Tạo mới KHÔNG thành công: " + HttpUtility.JavaScriptStringEncode(ex.Message) + "');</script>");
             }
         }
     }

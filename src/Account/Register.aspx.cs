@@ -13,7 +13,10 @@ namespace NhaHang.Account
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            RegisterUser.ContinueDestinationPageUrl = Request.QueryString["ReturnUrl"];
+            string returnUrl = Request.QueryString["ReturnUrl"];
+            // Only an address on this site is kept; any other continues to the site root.
+            if (Uri.TryCreate(Request.Url, returnUrl ?? "", out Uri url) && url.Authority == Request.Url.Authority)
+                RegisterUser.ContinueDestinationPageUrl = returnUrl;
         }
 
         protected void RegisterUser_CreatedUser(object sender, EventArgs e)

@@ -35,7 +35,8 @@ namespace NhaHang.Admin
                             sda.Fill(dt);
                             using (XLWorkbook wb = new XLWorkbook())
                             {                                
-                                wb.Worksheets.Add(dt, txtTenBang.Text);                                
+                                // A sheet name holds at most 31 characters and none of []:*?/\
+                                wb.Worksheets.Add(dt, new string(txtTenBang.Text.Where(c => "[]:*?/\\".IndexOf(c) < 0).Take(31).ToArray()));
                                 Response.Clear();
                                 Response.Buffer = true;
                                 Response.Charset = "";

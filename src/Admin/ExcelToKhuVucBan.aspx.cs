@@ -60,9 +60,9 @@ namespace NhaHang.Admin
                 XoaGrid();
                 lblMsg.Text = "Thanh cong";
             }
-            catch
+            catch (Exception ex)
             {
-                lblMsg.Text = "Khong Thanh cong";
+                lblMsg.Text = "Khong Thanh cong: " + ex.Message;
             }
         }
         private void XoaGrid()

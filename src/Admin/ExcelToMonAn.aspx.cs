@@ -45,15 +45,16 @@ namespace NhaHang.Admin
                 LamSachDuLieu.XoaSachMon(db);
                 foreach (GridViewRow gvr in GridView1.Rows)
                 {
-                    int id = int.Parse(Server.HtmlDecode(gvr.Cells[0].Text.Trim()));
+                    // A row whose numbers do not parse, or with no name or unit, is skipped.
+                    bool so = int.TryParse(Server.HtmlDecode(gvr.Cells[0].Text.Trim()), out int id);
                     string ten = Server.HtmlDecode(gvr.Cells[1].Text.Trim());
                     string dv = Server.HtmlDecode(gvr.Cells[2].Text.Trim());
-                    int banle = int.Parse(Server.HtmlDecode(gvr.Cells[3].Text.Trim()));
-                    int banbuon = int.Parse(Server.HtmlDecode(gvr.Cells[4].Text.Trim()));
-                    bool hang = bool.Parse(Server.HtmlDecode(gvr.Cells[5].Text.Trim()));
+                    so &= int.TryParse(Server.HtmlDecode(gvr.Cells[3].Text.Trim()), out int banle);
+                    so &= int.TryParse(Server.HtmlDecode(gvr.Cells[4].Text.Trim()), out int banbuon);
+                    so &= bool.TryParse(Server.HtmlDecode(gvr.Cells[5].Text.Trim()), out bool hang);
                     string loai = Server.HtmlDecode(gvr.Cells[6].Text.Trim());
-                    int ut = int.Parse(Server.HtmlDecode(gvr.Cells[7].Text.Trim()));
-                    if (!string.IsNullOrEmpty(ten) && !string.IsNullOrEmpty(dv))
+                    so &= int.TryParse(Server.HtmlDecode(gvr.Cells[7].Text.Trim()), out int ut);
+                    if (so && !string.IsNullOrWhiteSpace(ten) && !string.IsNullOrWhiteSpace(dv))
                     {
                         DMMonAn_dm m = new DMMonAn_dm();
                         m.MonAnId = id; m.TenMonAn = ten; m.DonViTinh = dv; m.DonGiaBan = banle;
@@ -66,9 +67,9 @@ namespace NhaHang.Admin
                 XoaGrid();
                 lblMsg.Text = "Thanh cong";
             }
-            catch
+            catch (Exception ex)
             {
-                lblMsg.Text = "Khong Thanh cong";
+                lblMsg.Text = "Khong Thanh cong: " + ex.Message;
             }
         }
         private void XoaGrid()

@@ -22,13 +22,15 @@ namespace NhaHang.Admin
         {
             try
             {
-                SqlConnection con = new SqlConnection(ConfigurationManager.ConnectionStrings["CymeRelDbConnectionString"].ConnectionString);
-                SqlCommand sqlComm = new SqlCommand();
-                sqlComm.CommandText = txtSQL.Text;
-                sqlComm.Connection = con;
-                con.Open();
-                sqlComm.ExecuteNonQuery();
-                con.Close();
+                using (SqlConnection con = new SqlConnection(ConfigurationManager.ConnectionStrings["CymeRelDbConnectionString"].ConnectionString))
+                {
+                    SqlCommand sqlComm = new SqlCommand();
+                    sqlComm.CommandText = txtSQL.Text;
+                    sqlComm.Connection = con;
+                    con.Open();
+                    sqlComm.ExecuteNonQuery();
+                    con.Close();
+                }
                 Response.Write("<script type='text/javascript'>alert( 'Thanh cong' ) ;</script>");
             }
             catch (Exception ex)

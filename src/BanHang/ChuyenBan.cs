@@ -23,9 +23,9 @@ namespace NhaHang.BanHang
 
 		protected void btnChuyenBan_Click(object sender, EventArgs e)
 		{
-			// Both combos need a selection; these reads are outside the try.
-			string banChuyen = cbBanChuyen.Value.ToString();
-			string banNhan = cbBanNhan.Value.ToString();
+			// A combo with no selection reads as "".
+			string banChuyen = Convert.ToString(cbBanChuyen.Value);
+			string banNhan = Convert.ToString(cbBanNhan.Value);
 			if (banChuyen == banNhan)
 			{
 				Response.Write("<script type='text/javascript'>alert('Hai bàn giống nhau không chuyển được') ;</script>");

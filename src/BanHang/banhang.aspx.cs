@@ -14,11 +14,13 @@ using NhaHangSql;
 using System.Web.Security;
 using System.Web.Services;
 using System.Xml.XPath;
+using System.Runtime.CompilerServices;
 
 namespace NhaHang.BanHang
 {
     public partial class banhang : System.Web.UI.Page
     {
+        [ThreadStatic]
         public static string PhieuInfo;
         protected void Page_Init(Object sender, EventArgs e)
         {
@@ -30,7 +32,7 @@ namespace NhaHang.BanHang
             gvThemBot.DataSource = dt1;
             gvThemBot.DataBind();
         }
-        public static bool ktTruongNhom;
+        public bool ktTruongNhom;
         protected void Page_Load(object sender, EventArgs e)
         {
             ktTruongNhom = false;
@@ -209,6 +211,7 @@ namespace NhaHang.BanHang
             return "";
         }
         [WebMethod]
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static string inPhieu(string ban)
         {
             if (global.SoPheu > 0)
@@ -395,6 +398,7 @@ namespace NhaHang.BanHang
 
         }
         [WebMethod]
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static string sendSMS(string noidung)
         {
             string userName = HttpContext.Current.User.Identity.Name;

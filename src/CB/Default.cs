@@ -18,8 +18,7 @@ namespace NhaHang.CB
 			// Stores the table setting; only a true result redirects to the site root.
 			if (XuLy.setCauHinhBan(txtCauHinh.Text))
 			{
-				Response.Write("<script type='text/javascript'>alert( 'Đã cài đặt' ) ;</script>");
-				Response.Redirect("~/");
+				Response.Write("<script type='text/javascript'>alert( 'Đã cài đặt' ) ; window.location = '" + ResolveUrl("~/") + "';</script>");
 			}
 			else
 			{

@@ -17,8 +17,7 @@ namespace NhaHang.CD
 			// Stores the reset setting; only a true result redirects to the site root.
 			if (XuLy.setCauHinhResetBan(txtCauHinh.Text))
 			{
-				Response.Write("<script type='text/javascript'>alert( 'Đã cài đặt' ) ;</script>");
-				Response.Redirect("~/");
+				Response.Write("<script type='text/javascript'>alert( 'Đã cài đặt' ) ; window.location = '" + ResolveUrl("~/") + "';</script>");
 			}
 			else
 			{

@@ -9,14 +9,17 @@ namespace NhaHang.DinhLuong
 		{
 			if(!IsPostBack)
 				dNgay.Date = DateTime.Now;
-			// Any load failure leaves the grid unbound instead of failing the page.
+			// A load failure leaves the grid unbound and shows its message instead of failing the page.
 			try
 			{
 				// Sends the day after the chosen date, so picking the 5th passes the 6th.
 				ASPxGridView1.DataSource = DinhLuongSql.SaoKeCheBien(dNgay.Date.AddDays(1));
 				ASPxGridView1.DataBind();
 			}
-			catch { }
+			catch (Exception ex)
+			{
+				Response.Write("<script type='text/javascript'>alert( '" + System.Web.HttpUtility.JavaScriptStringEncode(ex.Message) + "' ) ;</script>");
+			}
 		}
 
 		protected void dNgay_DateChanged(object sender, EventArgs e)

@@ -49,8 +49,6 @@ namespace NhaHang.InPhieu
                 {
 
 
-                    // Invoke the Print dialog.
-                    pst.PrintDialog();
                     // Uses the same InThuNgan printer setting as the bill pages.
                     string printerName = ConfigurationManager.AppSettings["InThuNgan"];
                     pst.Print(printerName);

@@ -11,7 +11,7 @@ namespace NhaHang.KeToan
 {
 public partial class PhieuTinhTienRPHD : System.Web.UI.Page
 {
-    protected static int soPhieu;
+    protected int soPhieu;
     protected XtraReport report;
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -27,6 +27,7 @@ public partial class PhieuTinhTienRPHD : System.Web.UI.Page
         }
         report = GetReport();
         report.Parameters["SoPhieu"].Value = soPhieu;
+        report.Parameters["TieuDe"].Value = "PHIẾU TÍNH TIỀN";
         report.CreateDocument();
         rpvHD.Report = report;
     }
@@ -75,11 +76,7 @@ public partial class PhieuTinhTienRPHD : System.Web.UI.Page
             {
 
 
-                // Invoke the Print dialog.
-                pst.PrintDialog();
                 string printerName = ConfigurationManager.AppSettings["InThuNgan"];
-                pst.Print(printerName);
-                pst.PrintDialog();
                 pst.Print(printerName);
             }
         }
@@ -88,6 +85,7 @@ public partial class PhieuTinhTienRPHD : System.Web.UI.Page
             // The message is JavaScript-encoded so that quotes in the exception text cannot break
             // the alert script.
             Response.Write("<script type='text/javascript'>alert( '" + HttpUtility.JavaScriptStringEncode(ex.Message) + "' ) ;</script>");
+            return;
         }
         Response.Redirect("~/KeToan/YeuCauTinhTien.aspx");
     }

@@ -15,14 +15,14 @@ public partial class TongTienTheoNgay : System.Web.UI.Page
         // Passing the same moment as both start and end asks for today's figures. They are
         // reloaded on every request.
         DateTime homnay = DateTime.Now;
-        lblTongTienTheoNgay.Text = NhaHangSql.TinhTien.tongTienTheoNgay(homnay, homnay).ToString("### ### ### ###");
-        lblTongGiamTheoNgay.Text = NhaHangSql.TinhTien.tongGiamTheoNgay(homnay, homnay).ToString("### ### ### ###");
-        lblTongThieuTheoNgay.Text = NhaHangSql.TinhTien.tongThieuTheoNgay(homnay, homnay).ToString("### ### ### ###");
+        lblTongTienTheoNgay.Text = NhaHangSql.TinhTien.tongTienTheoNgay(homnay, homnay).ToString("### ### ### ##0");
+        lblTongGiamTheoNgay.Text = NhaHangSql.TinhTien.tongGiamTheoNgay(homnay, homnay).ToString("### ### ### ##0");
+        lblTongThieuTheoNgay.Text = NhaHangSql.TinhTien.tongThieuTheoNgay(homnay, homnay).ToString("### ### ### ##0");
         // Net takings are total minus discounts minus shortfalls, e.g. 500 000 - 30 000 - 0 = 470
         // 000, formatted with space-separated thousands.
         lblTongThuTheoNgay.Text = (NhaHangSql.TinhTien.tongTienTheoNgay(homnay, homnay) -
                                    NhaHangSql.TinhTien.tongGiamTheoNgay(homnay, homnay)
-                                   - NhaHangSql.TinhTien.tongThieuTheoNgay(homnay, homnay)).ToString("### ### ### ###");
+                                   - NhaHangSql.TinhTien.tongThieuTheoNgay(homnay, homnay)).ToString("### ### ### ##0");
     }
 }
 }

@@ -15,7 +15,7 @@ namespace NhaHang.MAC_Address
         {
             string stringIP = string.Empty;
             IPHostEntry HosyEntry = Dns.GetHostEntry(sName);
-            return HosyEntry.AddressList[0].Address.ToString();
+            return Array.Find(HosyEntry.AddressList, a => a.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork).Address.ToString();
         }
 
         [DllImport("iphlpapi.dll", ExactSpelling = true)]

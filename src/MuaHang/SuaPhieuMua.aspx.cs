@@ -32,7 +32,7 @@ namespace NhaHang.MuaHang
                 e.NewValues["DonGiaMua"] = (int)Decimal.Round((int)e.NewValues["TienMua"] / (Decimal)e.NewValues["SoLuong"], 0);
                 QuyTienMat.upDatePhieuChiChinh(int.Parse(Session["sophieuchi"].ToString()), (int)e.NewValues["TienMua"] - (int)e.OldValues["TienMua"]);
             }
-            catch { }
+            catch { e.Cancel = true; }
         }
 
         protected void ASPxGridView2_RowUpdated(object sender, DevExpress.Web.Data.ASPxDataUpdatedEventArgs e)

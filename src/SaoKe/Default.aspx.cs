@@ -10,11 +10,8 @@ namespace NhaHang.SaoKe
 {
     public partial class Default : Page
     {
-        /// <summary>
-        /// Static, so this result is shared by every request and user of the application, not kept
-        /// per page.
-        /// </summary>
-        public static ThuChiSql.KetQuaSaoKe kq;
+        /// <summary>This request's statement.</summary>
+        public ThuChiSql.KetQuaSaoKe kq;
         
      
         protected void Page_Load(object sender, EventArgs e)
@@ -88,7 +85,7 @@ namespace NhaHang.SaoKe
                         case DevExpress.Web.GridViewAutoFilterEventKind.ExtractDisplayText:
                             filterExpression = (string)(((e.Criteria as DevExpress.Data.Filtering.BinaryOperator).RightOperand as DevExpress.Data.Filtering.OperandValue).Value);
                             filterExpression = filterExpression.Replace("%", "*").Replace("_", "?");
-                            filterExpression = filterExpression.Trim('*', '?');
+                            filterExpression = filterExpression.Substring(1, filterExpression.Length - 2);
                             e.Value = filterExpression;
                             break;
                     }

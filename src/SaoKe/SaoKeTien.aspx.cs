@@ -8,7 +8,7 @@ namespace NhaHang.SaoKe
 {
     public partial class SaoKeTien : System.Web.UI.Page
     {
-        public static ThuChiSql.KetQuaSaoKe kq;
+        public ThuChiSql.KetQuaSaoKe kq;
         protected void Page_Load(object sender, EventArgs e)
         {
             // First load defaults to the last seven days, ending today.

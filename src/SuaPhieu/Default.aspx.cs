@@ -12,8 +12,8 @@ namespace NhaHang.SuaPhieu
         }
         protected void bnSua_Click(object sender, EventArgs e)
         {
-            // Value.ToString() throws when no table is selected in the combo box.
-            this.lbPhieuId.Text = NhaHangSql.TinhTien.xacDinhPhieuId(this.cbBan.Value.ToString()).ToString();
+            // No table selected in the combo box reads as "".
+            this.lbPhieuId.Text = NhaHangSql.TinhTien.xacDinhPhieuId(Convert.ToString(this.cbBan.Value)).ToString();
 
 
         }

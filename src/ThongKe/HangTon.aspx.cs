@@ -42,7 +42,7 @@ namespace NhaHang.ThongKe
                             // user typed at either end is trimmed too.
                             filterExpression = (string)(((e.Criteria as BinaryOperator).RightOperand as OperandValue).Value);
                             filterExpression = filterExpression.Replace("%", "*").Replace("_", "?");
-                            filterExpression = filterExpression.Trim('*', '?');
+                            filterExpression = filterExpression.Substring(1, filterExpression.Length - 2);
                             e.Value = filterExpression;
                             break;
                     }

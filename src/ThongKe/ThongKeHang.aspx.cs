@@ -52,7 +52,7 @@ namespace NhaHang.ThongKe
                             // outer ones for the filter box.
                             filterExpression = (string)(((e.Criteria as BinaryOperator).RightOperand as OperandValue).Value);
                             filterExpression = filterExpression.Replace("%", "*").Replace("_", "?");
-                            filterExpression = filterExpression.Trim('*', '?');
+                            filterExpression = filterExpression.Substring(1, filterExpression.Length - 2);
                             e.Value = filterExpression;
                             break;
                     }

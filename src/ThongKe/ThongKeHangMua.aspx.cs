@@ -13,14 +13,17 @@ namespace NhaHang.ThongKe
         {
             try
             {
-                // Rebinds on every request with the "M%" pattern; any exception leaves the grid
-                // unbound without an error shown.
+                // Rebinds on every request with the "M%" pattern; an exception leaves the grid
+                // unbound and shows its message.
                 gvHangMua.DataSource = NhaHangSql.MuaHangSql.TongHangMua(dNgayBatDau.Date, dNgayKetThuc.Date, "M%");
 
                 gvHangMua.DataBind();
 
             }
-            catch { }
+            catch (Exception ex)
+            {
+                Response.Write("<script type='text/javascript'>alert( '" + HttpUtility.JavaScriptStringEncode(ex.Message) + "' ) ;</script>");
+            }
 
         }
 
@@ -57,7 +60,7 @@ namespace NhaHang.ThongKe
                             // wildcards for display.
                             filterExpression = (string)(((e.Criteria as BinaryOperator).RightOperand as OperandValue).Value);
                             filterExpression = filterExpression.Replace("%", "*").Replace("_", "?");
-                            filterExpression = filterExpression.Trim('*', '?');
+                            filterExpression = filterExpression.Substring(1, filterExpression.Length - 2);
                             e.Value = filterExpression;
                             break;
                     }

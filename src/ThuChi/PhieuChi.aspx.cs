@@ -99,14 +99,14 @@ namespace NhaHang.ThuChi
         }
         protected void btOk_Click(object sender, EventArgs e)
         {
-            // The false flag marks the voucher as an expense. Int32.Parse throws on blank or
-            // non-numeric customer or amount text.
-            bool kq =  NhaHangSql.ThuChiSql.NhapPhieuThuChi(
+            // The false flag marks the voucher as an expense. Blank or non-numeric customer or
+            // amount text is not saved and shows the data error.
+            bool kq = int.TryParse(DropDownEdit.Text, out int khach) && int.TryParse(txtSoTien.Text, out int tien) && NhaHangSql.ThuChiSql.NhapPhieuThuChi(
                    NhaHangSql.ThuChiSql.XacDinhSoPhieuThuChiMax() + 1,
                    drLoaiPhieu.Text,
                    dNgayChi.Date,
-                   Int32.Parse(DropDownEdit.Text),
-                   Int32.Parse(txtSoTien.Text), 
+                   khach,
+                   tien,
                    txtGhiChu.Text, false);
             if (!kq)
                 Response.Write("<script type='text/javascript'>alert( 'Có lỗi về dữ liệu' ) ;</script>");

@@ -102,14 +102,13 @@ namespace NhaHang.ThuChi
         protected void btOk_Click(object sender, EventArgs e)
         {
             // The true flag marks the voucher as income; PhieuChi passes false for the same call.
-            // Int32.Parse throws on empty or non-numeric customer or amount text, so the save is
-            // never attempted then.
-            bool kq = NhaHangSql.ThuChiSql.NhapPhieuThuChi(
+            // Empty or non-numeric customer or amount text is not saved and shows the data error.
+            bool kq = int.TryParse(DropDownEdit.Text, out int khach) && int.TryParse(txtSoTien.Text, out int tien) && NhaHangSql.ThuChiSql.NhapPhieuThuChi(
                    NhaHangSql.ThuChiSql.XacDinhSoPhieuThuChiMax() + 1,
                    drLoaiPhieu.Text,
                    dNgayChi.Date,
-                   Int32.Parse(DropDownEdit.Text),
-                   Int32.Parse(txtSoTien.Text),
+                   khach,
+                   tien,
                    txtGhiChu.Text, true);
             if (!kq)
                 Response.Write("<script type='text/javascript'>alert( 'Có lỗi về dữ liệu' ) ;</script>");

@@ -43,7 +43,7 @@ namespace NhaHang.ThuChi
                             // so "%ca%h%" shows as "ca*h".
                             filterExpression = (string)(((e.Criteria as BinaryOperator).RightOperand as OperandValue).Value);
                             filterExpression = filterExpression.Replace("%", "*").Replace("_", "?");
-                            filterExpression = filterExpression.Trim('*', '?');
+                            filterExpression = filterExpression.Substring(1, filterExpression.Length - 2);
                             e.Value = filterExpression;
                             break;
                     }

@@ -16,12 +16,13 @@ namespace NhaHang.Admin.Sql
         {
             string constr = "Data Source=.\\SQLEXPRESS;Initial Catalog=CymeRelDb;Persist Security Info=True;User ID=CymeRelDb;Password=YOUR_PASSWORD";
             FileInfo file1 = new FileInfo(HttpContext.Current.Server.MapPath("CymeRelDb_Public.sql"));
-            StreamReader reader1 = file1.OpenText();
-            string script1 = reader1.ReadToEnd();
-            SqlConnection conn1 = new SqlConnection(constr);
-            Server server1 = new Server(new ServerConnection(conn1));
-            server1.ConnectionContext.ExecuteNonQuery(script1);
-            reader1.Close();
+            using (StreamReader reader1 = file1.OpenText())
+            using (SqlConnection conn1 = new SqlConnection(constr))
+            {
+                string script1 = reader1.ReadToEnd();
+                Server server1 = new Server(new ServerConnection(conn1));
+                server1.ConnectionContext.ExecuteNonQuery(script1);
+            }
         }
     }
 }
