@@ -22,7 +22,6 @@ public partial class InPhieuThuNgan : System.Web.UI.Page
         {
             try
             {
-                pst.PrintDialog();
                 string printerName = ConfigurationManager.AppSettings["InThuNgan"];
                 pst.Print(printerName);
             }

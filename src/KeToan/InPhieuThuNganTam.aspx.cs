@@ -27,7 +27,6 @@ namespace NhaHang.KeToan
 	        {
                 try
                 {
-                    pt.PrintDialog();
                     String MayIn = System.Configuration.ConfigurationManager.AppSettings["InThuNgan"];
                     pt.Print(MayIn);
                 }

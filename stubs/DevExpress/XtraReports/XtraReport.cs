@@ -47,9 +47,6 @@ public class ReportPrintTool : IDisposable
 
     public ReportPrintTool(XtraReport report) { _report = report; }
 
-    // There is no dialog to show on a server.
-    public void PrintDialog() { }
-
     public void Print() => Print(null);
 
     public void Print(string printerName)
