@@ -38,8 +38,8 @@ namespace NhaHang.ThongKe
                                 e.Criteria = null;
                             break;
                         case GridViewAutoFilterEventKind.ExtractDisplayText:
-                            // Maps back to '*' and '?' and trims outer wildcards; a wildcard the
-                            // user typed at either end is trimmed too.
+                            // Maps back to '*' and '?' and drops only the wrapping wildcards; a
+                            // wildcard the user typed at either end stays.
                             filterExpression = (string)(((e.Criteria as BinaryOperator).RightOperand as OperandValue).Value);
                             filterExpression = filterExpression.Replace("%", "*").Replace("_", "?");
                             filterExpression = filterExpression.Substring(1, filterExpression.Length - 2);
