@@ -1,5 +1,6 @@
 #!/bin/bash
-# Sets up MariaDB in place of SQL Server: installs and starts the server when needed, creates the
+# Sets up MariaDB in place of SQL Server: installs and starts the server when needed (ending one
+# that does not answer; its messages go to /tmp/mariadb.err), creates the
 # database CymeRelDb and its login, and loads src/Admin/Sql/CymeRelDb_Public.sql.
 # Run as root. Idempotent. --fresh drops and recreates the database first.
 set -euo pipefail
@@ -15,13 +16,18 @@ fi
 if ! mysqladmin ping >/dev/null 2>&1; then
     mkdir -p /run/mysqld
     chown mysql:mysql /run/mysqld
+    # A server left running that does not answer keeps the data files locked: end it first.
+    pkill -9 -x mysqld_safe || true
+    pkill -9 -x mariadbd && while pgrep -x mariadbd >/dev/null; do sleep 1; done
+    rm -f /run/mysqld/mysqld.pid
     [ -d /var/lib/mysql/mysql ] || mariadb-install-db --user=mysql --datadir=/var/lib/mysql >/dev/null
-    setsid mysqld_safe --user=mysql >/dev/null 2>&1 < /dev/null &
-    for _ in $(seq 60); do
+    log=/tmp/mariadb.err
+    setsid mysqld_safe --user=mysql --skip-syslog --log-error=$log >/dev/null 2>&1 < /dev/null &
+    for _ in $(seq 120); do
         mysqladmin ping >/dev/null 2>&1 && break
         sleep 1
     done
-    mysqladmin ping >/dev/null
+    mysqladmin ping >/dev/null || { tail -n 40 $log; exit 1; }
 fi
 
 if [ "${1:-}" = "--fresh" ]; then
