@@ -85,10 +85,9 @@ namespace NhaHang
                 // is dropped until the first is taken out or cleared.
                 if (ThucUong.ContainsKey(user))
                     return;
-                DataTable dat = new DataTable();
                 // The queue stores a copy, so later changes to the caller's table do not change what
                 // gets printed.
-                dat = data.Copy();
+                DataTable dat = data.Copy();
                 dat.ExtendedProperties["ThuTu"] = System.Threading.Interlocked.Increment(ref thuTu);
                 ThucUong.Add(user, dat);
             }
@@ -99,8 +98,7 @@ namespace NhaHang
             {
                 if (DiemTam.ContainsKey(user))
                     return;
-                DataTable dat = new DataTable();
-                dat = data.Copy();
+                DataTable dat = data.Copy();
                 dat.ExtendedProperties["ThuTu"] = System.Threading.Interlocked.Increment(ref thuTu);
                 DiemTam.Add(user, dat);
             }
@@ -111,8 +109,7 @@ namespace NhaHang
             {
                 if (Cafe.ContainsKey(user))
                     return;
-                DataTable dat = new DataTable();
-                dat = data.Copy();
+                DataTable dat = data.Copy();
                 dat.ExtendedProperties["ThuTu"] = System.Threading.Interlocked.Increment(ref thuTu);
                 Cafe.Add(user, dat);
             }
@@ -124,8 +121,7 @@ namespace NhaHang
             // add still lets the other stations be queued, and the error is swallowed.
             try
             {
-                DataTable dTamThucUongKgGhCh = new DataTable();
-                dTamThucUongKgGhCh = NhaHangSql.DataInBep.getDataThucUongKgGhCh(data);
+                DataTable dTamThucUongKgGhCh = NhaHangSql.DataInBep.getDataThucUongKgGhCh(data);
                 // When ThemKgGhCh and ThemCoGhCh run for the same user, only the first call's
                 // table is kept for each station, because ThemUong ignores an existing key.
                 ThemUong(user, dTamThucUongKgGhCh);
@@ -133,15 +129,13 @@ namespace NhaHang
             catch { }
             try
             {
-                DataTable dTamDiemTamKgGhCh = new DataTable();
-                dTamDiemTamKgGhCh = NhaHangSql.DataInBep.getDataDiemTamKgGhCh(data);
+                DataTable dTamDiemTamKgGhCh = NhaHangSql.DataInBep.getDataDiemTamKgGhCh(data);
                 ThemAn(user, dTamDiemTamKgGhCh);
             }
             catch { }
             try
             {
-                DataTable dTamCafeKgGhCh = new DataTable();
-                dTamCafeKgGhCh = NhaHangSql.DataInBep.getDataCafeKgGhCh(data);
+                DataTable dTamCafeKgGhCh = NhaHangSql.DataInBep.getDataCafeKgGhCh(data);
                 ThemCafe(user, dTamCafeKgGhCh);
             }
             catch { }
@@ -151,22 +145,19 @@ namespace NhaHang
         {
             try
             {
-                DataTable dTamThucUongCoGhCh = new DataTable();
-                dTamThucUongCoGhCh = NhaHangSql.DataInBep.getDataThucUongCoGhCh(data);
+                DataTable dTamThucUongCoGhCh = NhaHangSql.DataInBep.getDataThucUongCoGhCh(data);
                 ThemUong(user, dTamThucUongCoGhCh);
             }
             catch { }
             try
             {
-                DataTable dTamDiemTamCoGhCh = new DataTable();
-                dTamDiemTamCoGhCh = NhaHangSql.DataInBep.getDataDiemTamCoGhCh(data);
+                DataTable dTamDiemTamCoGhCh = NhaHangSql.DataInBep.getDataDiemTamCoGhCh(data);
                 ThemAn(user, dTamDiemTamCoGhCh);
             }
             catch { }
             try
             {
-                DataTable dTamCafeCoGhCh = new DataTable();
-                dTamCafeCoGhCh = NhaHangSql.DataInBep.getDataCafeCoGhCh(data);
+                DataTable dTamCafeCoGhCh = NhaHangSql.DataInBep.getDataCafeCoGhCh(data);
                 ThemCafe(user, dTamCafeCoGhCh);
             }
             catch { }

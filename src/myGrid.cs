@@ -52,9 +52,8 @@ namespace NhaHang
             System.Data.DataSet ds = new System.Data.DataSet();
             // The fixed name must match what report definitions bind to.
             ds.DataSetName = "DataSetName";             
-            System.Data.DataTable dtcopy1 = new System.Data.DataTable();
             // Copies the table because a DataTable can belong to only one DataSet.
-            dtcopy1 = dt.Copy();
+            System.Data.DataTable dtcopy1 = dt.Copy();
             ds.Tables.Add(dtcopy1);      
             return ds;
         }

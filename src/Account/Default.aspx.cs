@@ -163,8 +163,6 @@ namespace NhaHang.Account
                     RolesListBox.DataBind();
 
                 }
-
-                string filepath = Server.MapPath("~/");
             }
 
             pnlCreateRole.Visible = false;

@@ -39,7 +39,6 @@ namespace NhaHang.Admin
         }
         protected void btnSend_Click(object sender, EventArgs e)
         {
-            int rowscount = GridView1.Rows.Count;
             lblMsg.Text = "";
             PhanKhuDbDataContext db = new PhanKhuDbDataContext();
             try

@@ -37,7 +37,6 @@ namespace NhaHang.Admin
         }
         protected void btnSend_Click(object sender, EventArgs e)
         {
-            int rowscount = GridView1.Rows.Count;
             lblMsg.Text = "";
             DanhMucDataContext db = new DanhMucDataContext();
             try

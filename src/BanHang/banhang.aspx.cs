@@ -363,8 +363,7 @@ namespace NhaHang.BanHang
             string userName = HttpContext.Current.User.Identity.Name;
             DataTable table1 = StringToData(maMon, BanDich, false);
             PhieuTinhTienDataContext db=new PhieuTinhTienDataContext();
-            DataTable tbl = new DataTable();
-            tbl = table1.Copy();
+            DataTable tbl = table1.Copy();
             foreach (DataRow r in table1.AsEnumerable())
             {
                 r["Lượng"] = "-" + r["Lượng"];

@@ -24,7 +24,6 @@ namespace NhaHang.KeToan
 
         public static XmlElement Serialize(object transformObject)
         {
-            #region ********
             XmlElement xmlElement = null;
             try
             {
@@ -51,7 +50,6 @@ namespace NhaHang.KeToan
 
             //return the xml element
             return xmlElement;
-            #endregion
         }
 
         public static object Deserialize(XmlElement xmlElement, Type tp)
@@ -88,8 +86,7 @@ namespace NhaHang.KeToan
 
         protected void bnCapNhat_Click(object sender, EventArgs e)
         {
-            DataTable dt = new DataTable();
-            dt = XuLy.GetMonAnSql();
+            DataTable dt = XuLy.GetMonAnSql();
              XuLy.setMonXML(dt, "~/KeToan/XML/Mon.xml");
         }
 

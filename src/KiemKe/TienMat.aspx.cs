@@ -24,8 +24,7 @@ namespace NhaHang.KiemKe
             if (e.ButtonType == ColumnCommandButtonType.Edit)
             {
                 String passNhap = txtPass.Text;
-                DateTime date = DateTime.Now;
-                date = date.Date;
+                DateTime date = DateTime.Now.Date;
 
                 String passNguyenban = TienMat.CryptorEngine.Encrypt(date.ToString("dd/MM/yyyy"), true);
                 if (passNhap == passNguyenban)

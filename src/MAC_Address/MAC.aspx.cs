@@ -13,7 +13,6 @@ namespace NhaHang.MAC_Address
 
         public string GetMacAddress(string sName)
         {
-            string stringIP = string.Empty;
             IPHostEntry HosyEntry = Dns.GetHostEntry(sName);
             return Array.Find(HosyEntry.AddressList, a => a.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork).Address.ToString();
         }

@@ -51,7 +51,7 @@ namespace NhaHang.MuaHang
                 if (tongTien > 0)
                 {
                     Session["DataMH"] = XuLy.GetHangMua();
-                    gvMonAn.DataSource = (DataTable)Session["DataMH"];
+                    gvMonAn.DataSource = Session["DataMH"];
                     gvMonAn.DataBind();
                     Response.Write("<script type='text/javascript'>" + "setTimeout(function() {"
                           + "alert( '" + tongTien + "');},1250);" + "</script>");
@@ -100,7 +100,7 @@ namespace NhaHang.MuaHang
         protected void btXoa_Click(object sender, EventArgs e)
         {
             Session["DataMH"] = XuLy.GetHangMua();
-            gvMonAn.DataSource = (DataTable)Session["DataMH"];
+            gvMonAn.DataSource = Session["DataMH"];
             gvMonAn.DataBind();
             Response.Redirect(Request.RawUrl, true);
         }

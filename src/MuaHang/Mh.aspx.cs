@@ -2,7 +2,6 @@ using System;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using NhaHang.MuaHang;
 using NhaHangSql;
 using System.Data;
 using System.Web.Services;
@@ -83,8 +82,7 @@ namespace NhaHang.MuaHang
                     r["Tiền"] = dichuyen[i + 2];
                     dt.Rows.Add(r);
                 }
-                int tongTien =0;
-                tongTien = MuaHangSql.themPhieuMua(dt);
+                int tongTien = MuaHangSql.themPhieuMua(dt);
                 return "TỔNG TIỀN: " + tongTien.ToString("### ### ###");
             }
             catch (Exception e)

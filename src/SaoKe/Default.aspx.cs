@@ -42,10 +42,9 @@ namespace NhaHang.SaoKe
 
                
 
-                DataTable dt= new DataTable();
                 // The report is built from the grid's bound view and stored in Session for the
                 // print page that bnIn_Click redirects to.
-                dt = myGrid.GetDataView(this.gvSaoKeTien);
+                DataTable dt = myGrid.GetDataView(this.gvSaoKeTien);
                 rpSaoKe80 r = new rpSaoKe80();
                 r.DataSource = myGrid.FillDataset(dt).Tables[0];
                 string tungay = dTuNgay.Date.ToString("dd/MM/yyyy");
