@@ -210,7 +210,7 @@ namespace NhaHang
         }
 
         //Get First
-        public static DataTable getUongFirt()
+        public static DataTable getUongFirst()
         {
             lock (ThucUong)
             {
@@ -226,7 +226,7 @@ namespace NhaHang
                 return kq;
             }
         }
-        public static DataTable getAnFirt()
+        public static DataTable getAnFirst()
         {
             lock (DiemTam)
             {
@@ -239,7 +239,7 @@ namespace NhaHang
                 return kq;
             }
         }
-        public static DataTable getCafeFirt()
+        public static DataTable getCafeFirst()
         {
             lock (Cafe)
             {
@@ -257,7 +257,7 @@ namespace NhaHang
         public static void InCheBien()
         {
             global.CheBien = false;
-            foreach (Func<DataTable> layPhieu in new Func<DataTable>[] { getUongFirt, getAnFirt, getCafeFirt })
+            foreach (Func<DataTable> layPhieu in new Func<DataTable>[] { getUongFirst, getAnFirst, getCafeFirst })
             {
                 for (DataTable phieu = layPhieu(); phieu != null; phieu = layPhieu())
                 {

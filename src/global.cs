@@ -10,7 +10,7 @@ namespace NhaHang
         /// <summary>An order went to the kitchen.</summary>
         public static bool CheBien;
         /// <summary>The bill a waiter printed, waiting for the cashier's print; 0 when none.</summary>
-        public static int SoPheu;
+        public static int SoPhieu;
         /// <summary>The waiters' messages to the cashier.</summary>
         public static string ThongBaoThuNgan;
         /// <summary>The cashier's notice to the waiters.</summary>

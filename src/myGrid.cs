@@ -11,16 +11,16 @@ namespace NhaHang
         //Tính tổng một cột
         public static int SumColumn(ASPxGridView grid, string columnName)
         {
-            int ii = 0;
+            int tong = 0;
             for (int i = 0; i < grid.VisibleRowCount; i++)
             {
                 if ((grid.GetRowValues(i, columnName) != null) && (!String.IsNullOrEmpty(grid.GetRowValues(i, columnName).ToString())))
                 {
                     int? iValue = int.Parse(grid.GetRowValues(i, columnName).ToString());
-                    ii += iValue.Value;
+                    tong += iValue.Value;
                 }
             }        
-            return ii;
+            return tong;
         }
         /// <summary>
         /// Builds a string-column table of the visible data columns in grid order, for reporting or

@@ -85,8 +85,8 @@ namespace NhaHang.Tests
             ThuChiSql.KetQuaSaoKe kq = ThuChiSql.saoKe(tu, den);
             Assert.Equal(truoc.TonDauKy + 70000, kq.TonDauKy);
             Assert.Equal(truoc.TonCuoiKy + 70000 + 500000 - 200000 + 8500 - 30000, kq.TonCuoiKy);
-            List<DataRow> dong = kq.DaTaChiTiet.Rows.Cast<DataRow>().ToList();
-            Assert.Equal(truoc.DaTaChiTiet.Rows.Count + 4, dong.Count);
+            List<DataRow> dong = kq.DataChiTiet.Rows.Cast<DataRow>().ToList();
+            Assert.Equal(truoc.DataChiTiet.Rows.Count + 4, dong.Count);
             Assert.Contains(dong, r => (string)r["GhiChu"] == "thu nợ" && (string)r["Thu"] == "500000" && (string)r["Chi"] == "");
             Assert.Contains(dong, r => (string)r["GhiChu"] == "tiền điện" && (string)r["Thu"] == "" && (string)r["Chi"] == "200000");
             Assert.Contains(dong, r => (string)r["Thu"] == "8500");

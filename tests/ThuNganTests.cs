@@ -158,7 +158,7 @@ namespace NhaHang.Tests
             Assert.False(new[] { u, u2 }.Any(x => InPhieuTruoc.TimUong(x) || InPhieuTruoc.TimAn(x) || InPhieuTruoc.TimCafe(x)));
             InPhieuTruoc.ThemUong(u, Du.Don(ban, mon, 1));
             InPhieuTruoc.ThemUong(u2, Du.Don(ban2, mon, 1));
-            Assert.Equal(new[] { ban, ban2 }, new[] { InPhieuTruoc.getUongFirt(), InPhieuTruoc.getUongFirt() }.Select(t => (string)t.Rows[0]["Ban"]));
+            Assert.Equal(new[] { ban, ban2 }, new[] { InPhieuTruoc.getUongFirst(), InPhieuTruoc.getUongFirst() }.Select(t => (string)t.Rows[0]["Ban"]));
         }
     }
 }

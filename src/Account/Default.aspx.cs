@@ -176,8 +176,8 @@ namespace NhaHang.Account
                 return;
             }
 
-            var tab = new NhaHangSql.aspnetdbDataContext();
-            tab.XoaMotUser(UsersListBox.SelectedItem.Value);
+            var db = new NhaHangSql.aspnetdbDataContext();
+            db.XoaMotUser(UsersListBox.SelectedItem.Value);
 
             users = Membership.GetAllUsers();
             UsersListBox.DataSource = users;

@@ -214,7 +214,7 @@ namespace NhaHang.BanHang
         [MethodImpl(MethodImplOptions.Synchronized)]
         public static string inPhieu(string ban)
         {
-            if (global.SoPheu > 0)
+            if (global.SoPhieu > 0)
             {
                 return "Phiếu trước chưa in xong";
             }
@@ -223,7 +223,7 @@ namespace NhaHang.BanHang
                 int phieuId = TinhTien.xacDinhPhieuId(ban);
                 if (TinhTien.updatePhieuChinh2(phieuId, 0, 0,0) == false)
                     return "KHÔNG Cập nhật được dữ liệu! ";
-                global.SoPheu = phieuId;
+                global.SoPhieu = phieuId;
                 global.TinhTien = true;
                 return "Thành công";
 

@@ -14,10 +14,10 @@ namespace NhaHang.KeToan
         {
             if (global.CheBien)
                 InPhieuTruoc.InCheBien();
-            if (!IsPostBack && global.SoPheu > 0)
+            if (!IsPostBack && global.SoPhieu > 0)
             {
-                Session["soPhieu"] = global.SoPheu;
-                global.SoPheu = 0;
+                Session["soPhieu"] = global.SoPhieu;
+                global.SoPhieu = 0;
                 Response.Redirect("~/KeToan/InPhieuThuNganTam.aspx");
             }
             lbTinNhan.Text = global.ThongBaoThuNgan;

@@ -13,8 +13,8 @@ namespace NhaHang.MAC_Address
 
         public string GetMacAddress(string sName)
         {
-            IPHostEntry HosyEntry = Dns.GetHostEntry(sName);
-            return Array.Find(HosyEntry.AddressList, a => a.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork).Address.ToString();
+            IPHostEntry hostEntry = Dns.GetHostEntry(sName);
+            return Array.Find(hostEntry.AddressList, a => a.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork).Address.ToString();
         }
 
         [DllImport("iphlpapi.dll", ExactSpelling = true)]
@@ -22,8 +22,8 @@ namespace NhaHang.MAC_Address
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            String macAdress = GetMacAddress("coffee.restaurant.example");
-            ASPxLabel1.Text = macAdress;
+            String macAddress = GetMacAddress("coffee.restaurant.example");
+            ASPxLabel1.Text = macAddress;
 
 
             

@@ -79,7 +79,7 @@ namespace NhaHangSql
         public class KetQuaSaoKe
         {
             /// <summary>Ngay, SoPhieu, Loai, GhiChu, Thu, Chi (Thu and Chi as text, "" where none).</summary>
-            public DataTable DaTaChiTiet { get; set; }
+            public DataTable DataChiTiet { get; set; }
             public int TonDauKy { get; set; }
             public int TonCuoiKy { get; set; }
         }
@@ -149,7 +149,7 @@ namespace NhaHangSql
                     - (db.PhieuChiMua_tcs.Where(p => p.NgayMua < tu).Sum(p => (int?)p.ThanhToanMua) ?? 0)
                     + (db.PhieuThuChi_tcs.Where(p => p.NgayThuChi < tu).Sum(p => (int?)(p.Thu ? p.SoTien : -p.SoTien)) ?? 0);
             }
-            return new KetQuaSaoKe { DaTaChiTiet = dt, TonDauKy = tonDau, TonCuoiKy = tonDau + thu };
+            return new KetQuaSaoKe { DataChiTiet = dt, TonDauKy = tonDau, TonCuoiKy = tonDau + thu };
         }
     }
 }

@@ -28,7 +28,7 @@ namespace NhaHang.SaoKe
             else
             {
                 kq = ThuChiSql.saoKe(this.dTuNgay.Date, this.dDenNgay.Date);
-                this.gvSaoKeTien.DataSource = kq.DaTaChiTiet;
+                this.gvSaoKeTien.DataSource = kq.DataChiTiet;
                 this.gvSaoKeTien.DataBind();
                 // Same "### ### ###" grouping; 1234567 shows as "1 234 567", and zero shows as
                 // empty text.

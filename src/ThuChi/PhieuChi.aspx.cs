@@ -71,16 +71,16 @@ namespace NhaHang.ThuChi
         protected void gvLoaiPhieu_CustomJSProperties(object sender, DevExpress.Web.ASPxGridViewClientJSPropertiesEventArgs e)
         {
             DevExpress.Web.ASPxGridView gridView = (DevExpress.Web.ASPxGridView)drLoaiPhieu.FindControl("gvLoaiPhieu");
-            object[] TenKhachHang = new object[gridView.VisibleRowCount];
+            object[] TenPhieuChi = new object[gridView.VisibleRowCount];
             object[] keyValues = new object[gridView.VisibleRowCount];
             for (int i = 0; i < gridView.VisibleRowCount; i++)
             {
                 // Expense types use the LoaiPhieuChiId and TenPhieuChi columns, unlike the income
                 // page.
-                TenKhachHang[i] = gridView.GetRowValues(i, "LoaiPhieuChiId") + ";" + gridView.GetRowValues(i, "TenPhieuChi");
+                TenPhieuChi[i] = gridView.GetRowValues(i, "LoaiPhieuChiId") + ";" + gridView.GetRowValues(i, "TenPhieuChi");
                 keyValues[i] = gridView.GetRowValues(i, "LoaiPhieuChiId");
             }
-            e.Properties["cpTenPhieuChi"] = TenKhachHang;
+            e.Properties["cpTenPhieuChi"] = TenPhieuChi;
             e.Properties["cpKeyValues"] = keyValues;
         }
 

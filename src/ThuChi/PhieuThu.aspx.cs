@@ -74,15 +74,15 @@ namespace NhaHang.ThuChi
         protected void gvLoaiPhieu_CustomJSProperties(object sender, DevExpress.Web.ASPxGridViewClientJSPropertiesEventArgs e)
         {
             DevExpress.Web.ASPxGridView gridView = (DevExpress.Web.ASPxGridView)drLoaiPhieu.FindControl("gvLoaiPhieu");
-            object[] TenKhachHang = new object[gridView.VisibleRowCount];
+            object[] TenPhieuThu = new object[gridView.VisibleRowCount];
             object[] keyValues = new object[gridView.VisibleRowCount];
             for (int i = 0; i < gridView.VisibleRowCount; i++)
             {
                 // Type entries hold only id and name, separated by ';'.
-                TenKhachHang[i] = gridView.GetRowValues(i, "LoaiPhieuThuId") + ";" + gridView.GetRowValues(i, "TenPhieuThu");
+                TenPhieuThu[i] = gridView.GetRowValues(i, "LoaiPhieuThuId") + ";" + gridView.GetRowValues(i, "TenPhieuThu");
                 keyValues[i] = gridView.GetRowValues(i, "LoaiPhieuThuId");
             }
-            e.Properties["cpTenPhieuThu"] = TenKhachHang;
+            e.Properties["cpTenPhieuThu"] = TenPhieuThu;
             e.Properties["cpKeyValues"] = keyValues;
         }
 
