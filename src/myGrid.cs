@@ -16,8 +16,8 @@ namespace NhaHang
             {
                 if ((grid.GetRowValues(i, columnName) != null) && (!String.IsNullOrEmpty(grid.GetRowValues(i, columnName).ToString())))
                 {
-                    int? iValue = int.Parse(grid.GetRowValues(i, columnName).ToString());
-                    tong += iValue.Value;
+                    int iValue = int.Parse(grid.GetRowValues(i, columnName).ToString());
+                    tong += iValue;
                 }
             }        
             return tong;
