@@ -9,8 +9,13 @@ FCGI_PORT=${FCGI_PORT:-9001}
 run=${NHAHANG_RUN:-/tmp/nhahang-site}
 
 stop() {
-    [ -f "$run/nginx.pid" ] && kill "$(cat "$run/nginx.pid")" 2>/dev/null || true
-    [ -f "$run/fcgi.pid" ] && kill "$(cat "$run/fcgi.pid")" 2>/dev/null || true
+    for name in nginx fcgi; do
+        [ -f "$run/$name.pid" ] || continue
+        pid=$(cat "$run/$name.pid")
+        kill "$pid" 2>/dev/null || true
+        # Its port is free only once it has exited.
+        while kill -0 "$pid" 2>/dev/null; do sleep 1; done
+    done
     rm -f "$run/nginx.pid" "$run/fcgi.pid"
 }
 
@@ -30,10 +35,11 @@ start() {
     nginx -c "$run/nginx.conf"
     for i in $(seq 1 60); do
         code=$(curl -s -o /dev/null -w '%{http_code}' "http://127.0.0.1:$PORT/Account/Login.aspx" || true)
-        [ "$code" = 200 ] && break
+        [ "$code" = 200 ] && { echo "site on http://127.0.0.1:$PORT/"; return; }
         sleep 2
     done
-    echo "site on http://127.0.0.1:$PORT/"
+    echo "the site did not answer: http://127.0.0.1:$PORT/Account/Login.aspx (see $run/fcgi.log)" >&2
+    exit 1
 }
 
 case "$1" in
